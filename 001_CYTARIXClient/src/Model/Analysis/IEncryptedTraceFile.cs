@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using CYTARIX.Client.Model.Customers;
+using System.ComponentModel.DataAnnotations;
+
+namespace CYTARIX.Client.Model.Analysis
+{
+    /// <summary>
+    /// Common base so start and complete inputs can be handled by trace file identifier alone.
+    /// </summary>
+    public interface IEncryptedTraceFile
+    {
+        string TraceFileID { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
+using Bravarel.Data.Base;
+
+namespace CYTARIX.Data.Context.Extensions
+{
+    public static class EntityFrameworkExtensions
+    {
+        /// <summary>
+        /// Covers signed integer types only; unsigned types and byte return false.
+        /// </summary>
+        public static bool IsSignedInteger(this Type type) => type == typeof(int)
+            || type == typeof(long)
+            || type == typeof(short)
+            || type == typeof(sbyte);
+
+        /// <summary>
+        /// Seed for entities like ISO Country and Lookups when an explicit id integer identity is required.
+        /// </summary>
+        public static void Seed<T>(this ModelBuilder modelBuilder, params T[] data) where T : class, IEntityID
+        {
+            EntityTypeBuilder<T> builder = modelBuilder.Entity<T>();
+            var b = builder.Metadata.GetProperties().FirstOrDefault(property => property.Name == "ID");
+
+            if (b is not null)
+#pragma warning disable EF1001 // Internal EF Core API usage.
+                builder.Property(b.Name).ValueGeneratedOnAdd();
+#pragma warning restore EF1001 // Internal EF Core API usage.
+            else
+                builder.HasData(data);
+        }
+    }
+}

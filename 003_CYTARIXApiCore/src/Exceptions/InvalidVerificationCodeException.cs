@@ -1,0 +1,45 @@
+using System.Runtime.Serialization;
+using Microsoft.AspNetCore.Http;
+using Bravarel.Data.Customers;
+using CYTARIX.Core.Attribute;
+using CYTARIX.Core.Exceptions;
+
+namespace CYTARIX.Api.Core.Exceptions;
+
+/// <summary>
+/// The logged message names the contact method.
+/// </summary>
+[ExceptionHandlerResponse(StatusCodes.Status401Unauthorized, log: true)]
+public class InvalidVerificationCodeException : ApiException
+{
+    /// <summary>
+    /// For example, if the method is named Email the message reads "Email verification code is
+    /// invalid. Please reverify."
+    /// </summary>
+    public static string DefaultMessage = "{0} verification code is invalid. Please reverify.";
+    public readonly ContactMethod? VerificationType;
+
+    /// <summary>
+    /// Enum.GetName returns null for an undefined value, which leaves the slot empty.
+    /// </summary>
+    public InvalidVerificationCodeException(ContactMethod verificationType) : base(string.Format(DefaultMessage, Enum.GetName(verificationType)))
+    {
+        VerificationType = verificationType;
+    }
+
+    public InvalidVerificationCodeException(ContactMethod verificationType, Exception exc) : base(string.Format(DefaultMessage, Enum.GetName(verificationType)), exc)
+    {
+        VerificationType = verificationType;
+    }
+
+    /// <summary>
+    /// VerificationType is never read from info, so this constructor always throws.
+    /// </summary>
+    protected InvalidVerificationCodeException(SerializationInfo info, StreamingContext context) : base(info, context)
+    {
+        if(!VerificationType.HasValue)
+        {
+            throw new ArgumentNullException(nameof(VerificationType));
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.Serialization;
+using CYTARIX.Core.Attribute;
+using CYTARIX.Core.Exceptions;
+
+namespace CYTARIX.Api.Core.Exceptions;
+
+/// <summary>
+/// Thrown when an operation for a Stripe entity fails on the platform.
+/// </summary>
+[ExceptionHandlerResponse(500)]
+public class StripeOperationException : ApiException
+{
+    /// <summary /> 
+    public StripeOperationException() { }
+
+    /// <summary /> 
+    public StripeOperationException(string message) : base(message) { }
+
+    /// <summary /> 
+    public StripeOperationException(string message, Exception innerException) : base(message, innerException) { }
+
+    /// <summary /> 
+    protected StripeOperationException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+}

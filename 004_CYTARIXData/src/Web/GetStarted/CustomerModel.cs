@@ -1,0 +1,7 @@
+using Newtonsoft.Json.Linq;
+using Stripe;
+
+namespace CYTARIX.Data.Web.GetStarted;
+public class CustomerModel
+{   
+}

@@ -1,0 +1,27 @@
+using Stripe;
+
+namespace CYTARIX.Data.Web.Payment;
+/// <summary>
+/// Card payment method details with explicit conversions to Stripe options.
+/// </summary>
+public class PaymentMethodModel
+{
+    public string CustomerID { get; set; }
+
+    public decimal Amount { get; set; }
+    public string RecipientEmail { get; set; }
+
+    public static explicit operator PaymentMethodCreateOptions(PaymentMethodModel paymentMethodModel)
+    {
+        var result = new PaymentMethodCreateOptions();
+
+        return result;
+    }
+
+    public static explicit operator PaymentMethodUpdateOptions(PaymentMethodModel paymentModel)
+    {
+        var result = new PaymentMethodUpdateOptions();
+
+        return result;
+    }
+}
