@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+#nullable disable
 
 namespace CYTARIX.Data.Context.Migrations
 {
