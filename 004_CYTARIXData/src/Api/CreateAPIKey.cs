@@ -6,7 +6,7 @@ namespace CYTARIX.Data.Api;
 /// Request body for creating a cloud access key; only the properties marked Required must be
 /// present for validation to pass, the dashboard links are optional.
 /// </summary>
-public class CreateApiKey
+public class CreateAPIKey
 {
 #nullable disable
     /// <summary>

@@ -5,7 +5,6 @@ using CYTARIX.Data.Analysis;
 using CYTARIX.Data.Base;
 using CYTARIX.Data.Base.Attributes;
 using CYTARIX.Data.Customers;
-using CYTARIX.Data.Enums;
 using CYTARIX.Data.Meta;
 
 

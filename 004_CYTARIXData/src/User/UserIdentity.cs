@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using CYTARIX.Data.Base;
 using CYTARIX.Data.Base.Attributes;
 using CYTARIX.Data.Customers;
-using CYTARIX.Data.Enums;
 using CYTARIX.Data.Meta;
 using System;
 using System.Collections.Generic;

@@ -59,7 +59,7 @@ public class SubscriptionModel
     {
         var result = new SubscriptionUpdateOptions
         {
-            BillingCycleAnchor = SubscriptionBillingCycleAnchor.Unchanged,
+            BillingCycleAnchor = new SubscriptionBillingCycleAnchorOptions { Type = SubscriptionBillingCycleAnchor.Unchanged.Value },
             CollectionMethod = model.CollectionMethod,
             DefaultPaymentMethod = model.PaymentID,
             Description = model.ServiceDescription

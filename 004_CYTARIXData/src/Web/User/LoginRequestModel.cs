@@ -5,7 +5,7 @@ namespace CYTARIX.Data.Web.User;
 /// <summary>
 /// Model used to authenticate Users.
 /// </summary>
-public class LoginModel : ILoginModel
+public class LoginRequestModel : ILoginModel
 {
 	/// <summary>
 	/// The IP address the request is coming from.

@@ -1,0 +1,9 @@
+namespace CYTARIX.Data.Web.User;
+
+/// <summary>
+/// How a user signs in.
+/// </summary>
+public enum AuthenticationType
+{
+    Email
+}
