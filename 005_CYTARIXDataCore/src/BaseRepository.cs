@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Storage;
-using Bravarel.Data.Base;
 using CYTARIX.Core.Extensions;
 using CYTARIX.Data.Base;
 using CYTARIX.Data.Core.Authentication;
@@ -81,6 +80,35 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
     public IQueryable<TModel> GetAll<TModel>(bool includeSoftDeleted = false)
         where TModel : class
         => GetAll<DbContext, TModel>(null, includeSoftDeleted);
+
+    /// <summary>
+    /// Leaves out soft-deleted rows (DeletedByID or DeletedDate set) unless includeSoftDeleted is
+    /// given, and limits entities with a CustomerID to the signed-in user's customer; without a
+    /// customer only rows with no CustomerID match. queryOptions, such as includes or paging, is
+    /// applied last.
+    /// </summary>
+    public IQueryable<TModel> GetAll<CDbContext, TModel>(Func<CDbContext, IQueryable<TModel>, IQueryable<TModel>> queryOptions, bool includeSoftDeleted = false)
+        where CDbContext : DbContext
+        where TModel : class
+    {
+        var modelType = typeof(TModel);
+        var dbContext = _dbContextFactory.CreateDbContext();
+        IQueryable<TModel> query = dbContext.Set<TModel>();
+        if (!includeSoftDeleted && modelType.IsAssignableTo(ideletedByType))
+        {
+            query = query.Where(entity => ((IDeletedBy)entity).DeletedByID == null);
+        }
+        if (!includeSoftDeleted && modelType.IsAssignableTo(ideletedDateType))
+        {
+            query = query.Where(entity => ((IDeletedDate)entity).DeletedDate == null);
+        }
+        if (modelType.IsAssignableTo(icustomerIDType))
+        {
+            var customerID = CustomerID;
+            query = query.Where(entity => ((ICustomerID)entity).CustomerID == customerID);
+        }
+        return queryOptions == null ? query : queryOptions((CDbContext)(DbContext)dbContext, query);
+    }
 
     /// <summary>
     /// The transaction belongs to a newly created context. Whether other repository calls join it
@@ -228,12 +256,12 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
                 {
                     // This check sits inside the try, so the exception it throws is wrapped as
                     // SubEntityUpdateFailedException by the catch below.
-                    throw new EntityCreateFailedException<TModel>($"Could not create entity {typeof(TModel)}");
+                    throw new EntityCreateFailedException<TModel>();
                 }
             }
             catch (Exception subEntityException)
             {
-                throw new SubEntityUpdateFailedException<TModel, TSubModel>(subEntityException);
+                throw new SubEntityUpdateFailedException<TModel, TSubModel>(model, subEntityException);
             }
 
             try
@@ -242,7 +270,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             }
             catch (Exception subEntityMappingException)
             {
-                throw new SubEntityMappingFailedException<TModel, TSubModel>(subEntityMappingException);
+                throw new SubEntityMappingFailedException<TModel, TSubModel>(model, subEntityMappingException);
             }
         }
 
@@ -261,7 +289,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             var adds = await SaveChangesAsync(dbContext, cancellationToken);
             if (adds == 0)
             {
-                throw new EntityCreateFailedException<TModel>($"Could not create entity {typeof(TModel)}");
+                throw new EntityCreateFailedException<TModel>();
             }
             return entityType;
         }
@@ -322,16 +350,16 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         var modelType = typeof(TModel);
         var dbContext = _dbContextFactory.CreateDbContext();
         var dbSet = dbContext.Set<TModel>();
-        // This goes through findByIDAsync, which excludes soft-deleted rows. An already
-        // soft-deleted record is therefore looked up as missing, and two live rows with the same
-        // ID raise DuplicateEntityException.
-        var entity = await findByIDAsync<TModel>(Id, false, cancellationToken);
+        // This goes through FindByIdAsync, which excludes soft-deleted rows and other customers'
+        // rows and gives null for a missing one. An already soft-deleted record is therefore
+        // looked up as missing, and two live rows with the same ID raise DuplicateEntityException.
+        var entity = await FindByIdAsync<TModel>(Id, false, cancellationToken);
         if (entity != null)
         {
             // Tenant check. An ICustomerID entity is deleted only when the signed-in customer is
             // known, the entity carries a customer, and the two match. An unauthenticated caller,
             // an entity with no customer, and another customer's entity each raise their own
-            // exception.
+            // exception, where the lookup above has not already left the row out.
             if (entity is ICustomerID customerID)
             {
                 if (!CustomerID.HasValue)
@@ -349,7 +377,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             }
 
             // Attaching starts tracking the loaded instance in this context, which is separate
-            // from the one findByIDAsync read through; the entity's state is then set to Modified
+            // from the one FindByIdAsync read through; the entity's state is then set to Modified
             // for a soft delete or Deleted for a hard removal.
             var attachEntry = dbSet.Attach(entity);
             // This stamps the deletion fields before SaveChanges. A true result means the entity
@@ -372,7 +400,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             int deletes = await SaveChangesAsync(dbContext, cancellationToken);
             if (deletes == 0)
             {
-                throw new EntityCreateFailedException<TModel>();
+                throw new EntityUpdateFailedException<TModel>(entity, null);
             }
             return deletes;
         }
@@ -516,7 +544,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             int updates = await SaveChangesAsync(dbContext, cancellationToken);
             if (updates == 0)
             {
-                throw new EntityCreateFailedException<TModel>($"Could not create entity {typeof(TModel)}");
+                throw new EntityCreateFailedException<TModel>();
             }
             return updates;
         }
@@ -777,10 +805,9 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
     }
 
     /// <summary>
-    /// Soft-delete stamping. IDeletedBy takes priority over IDeletedDate: an entity implementing
-    /// both gets only DeletedByID set, and the date is left untouched. A second delete of an
-    /// already stamped entity throws EntityOperationRepeatedException instead of overwriting who or
-    /// when.
+    /// Soft-delete stamping. An entity implementing both IDeletedBy and IDeletedDate gets
+    /// DeletedByID and DeletedDate set. A second delete of an already stamped entity throws
+    /// EntityOperationRepeatedException instead of overwriting who or when.
     /// </summary>
     protected bool deletionMutation(object? model)
     {
@@ -800,6 +827,10 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
                 throw new EntityOperationRepeatedException("Delete");
             }
             deletedBy.DeletedByID = UserID.Value;
+            if (model is IDeletedDate deletedByDate)
+            {
+                deletedByDate.DeletedDate = DateTime.UtcNow;
+            }
             return true;
         }
         if (model is IDeletedDate deletedDate)

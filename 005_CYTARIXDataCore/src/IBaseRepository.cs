@@ -21,11 +21,11 @@ namespace CYTARIX.Data.Core
         IDbContextTransaction BeginTransaction();
 
         /// <summary>
-        /// Get raw <see cref="IQueryable"/> for <typeparamref name="TModel"/> avoiding soft-deletion checks.
+        /// Get <see cref="IQueryable"/> for <typeparamref name="TModel"/> within the user's customer, with soft-deleted rows only when <paramref name="includeSoftDeleted"/> is set.
         /// </summary>
         /// <param name="queryOptions">Additional options to asppend to the expression tree such as eager fetching or other options.</param>
         /// <typeparam name="TModel">Entity type to return <see cref="IQueryable"/> for.</typeparam>
-        /// <returns>Raw <see cref="IQueryable"/> for <typeparamref name="TModel"/> avoiding soft-deletion checks.</returns>
+        /// <returns><see cref="IQueryable"/> for <typeparamref name="TModel"/>.</returns>
         IQueryable<TModel> GetAll<CDbContext, TModel>(Func<CDbContext, IQueryable<TModel>, IQueryable<TModel>> queryOptions, Boolean includeSoftDeleted = false)
         where CDbContext : DbContext
         where TModel : class;
@@ -75,9 +75,9 @@ namespace CYTARIX.Data.Core
         /// Yields one count per model as each delete completes, rather than a single total.
         /// </summary>
         IAsyncEnumerable<int> DeleteAsync<TModel>(IEnumerable<TModel> models, CancellationToken cancellationToken = default)
-            where TModel : class, Bravarel.Data.Base.IEntityID;
+            where TModel : class, CYTARIX.Data.Base.IEntityID;
         Task<int> DeleteAsync<TModel>(TModel model, CancellationToken cancellationToken = default)
-            where TModel : class, Bravarel.Data.Base.IEntityID;
+            where TModel : class, CYTARIX.Data.Base.IEntityID;
         
         /// <summary>
         /// Deletes by Guid without requiring IEntityID on TModel.
@@ -89,7 +89,7 @@ namespace CYTARIX.Data.Core
         /// For models keyed through IEntityLowerID rather than IEntityID.
         /// </summary>
         Task<int> DeleteLowerAsync<TModel>(TModel model, CancellationToken cancellationToken = default) 
-            where TModel : class, Bravarel.Data.Base.IEntityLowerID;
+            where TModel : class, CYTARIX.Data.Base.IEntityLowerID;
 
         /// <summary>
         /// Update a variable type <typeparamref name="TModel"/> and persist all the changes to the database if all is valid.

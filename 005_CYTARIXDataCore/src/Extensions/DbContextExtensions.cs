@@ -5,7 +5,7 @@ using System.Linq.Expressions;
 using System.Reflection;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using Bravarel.Data.Base;
+using CYTARIX.Data.Base;
 
 namespace CYTARIX.Data.Core.Extensions;
 public static class DbContextExtensions

@@ -1,6 +1,6 @@
 using System;
 using System.Threading;
-using Bravarel.Data.Core;
+using CYTARIX.Data.Core;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;

@@ -1,13 +1,13 @@
+using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using Bravarel.Data.Base;
+using CYTARIX.Data.Base;
 
 namespace CYTARIX.Data.Core.Extensions;
 
 public static class EntityTypeBuilderExtensions
 {
     /// <summary>
-    /// Only read by Id&lt;T&gt;, which compares it against the entity type itself, not the type of
-    /// its Id property.
+    /// Only read by Id&lt;T&gt;, which compares it against the type of the Id property.
     /// </summary>
     private static Type NullableGuid = typeof(Guid?);
 
@@ -57,9 +57,8 @@ public static class EntityTypeBuilderExtensions
             .ValueGeneratedOnAdd()
             ;
 
-        // This tests whether T itself can hold a Guid?, not whether Id is a Guid. For entity
-        // classes this looks false, so the default below is normally skipped.
-        if (typeof(T).IsAssignableFrom(NullableGuid))
+        // Only a Guid? key gets the sequential GUID default.
+        if (builder2.Metadata.ClrType == NullableGuid)
         {
 			builder2.HasDefaultValueSql("NEWSEQUENTIALID()")
             ;
@@ -237,6 +236,17 @@ public static class EntityTypeBuilderExtensions
     public static void UpdatedDate<T>(this EntityTypeBuilder<T> builder) where T : class, IUpdatedDate
     {
         builder.Property(e => e.UpdatedDate);
+    }
+
+    /// <summary>
+    /// Defines the property used to track the date of when the model was modified, which is its
+    /// UpdatedDate
+    /// </summary>
+    /// <param name="builder"></param>
+    /// <typeparam name="T"></typeparam>
+    public static void ModifiedDate<T>(this EntityTypeBuilder<T> builder) where T : class, IUpdatedDate
+    {
+        builder.UpdatedDate();
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using Bravarel.Data.Base;
+using CYTARIX.Data.Base;
 
 
 namespace CYTARIX.Data.Core.Extensions;

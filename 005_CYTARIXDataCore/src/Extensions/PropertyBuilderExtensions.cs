@@ -1,6 +1,7 @@
+using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using Bravarel.Data.Base;
+using CYTARIX.Data.Base;
 
 namespace CYTARIX.Data.Core.Extensions;
 
@@ -59,6 +60,20 @@ public static class PropertyBuilderExtensions
     }
 
     /// <summary>
+    /// Defines a common standard on the phone number property that the expression selects.
+    /// </summary>
+    /// <param name="entityTypeBuilder">Entity Model Builder</param>
+    /// <param name="propertyExpression">The phone number property</param>
+    /// <param name="maxLength">max length of a field, defaults to 20</param>
+    /// <returns>Property Builder</returns>
+    public static PropertyBuilder<TProperty> HasPhoneLength<TEntity, TProperty>(this EntityTypeBuilder<TEntity> entityTypeBuilder, Expression<Func<TEntity, TProperty>> propertyExpression, int maxLength = 20) where TEntity : class
+    {
+        var propertyBuilder = entityTypeBuilder.Property(propertyExpression);
+        propertyBuilder.HasPhoneLength(maxLength);
+        return propertyBuilder;
+    }
+
+    /// <summary>
     /// Defines a common standard on a ip property. Pass addition parameters to describe requirement and length.
     /// </summary>
     /// <param name="builder">Model Builder</param>
@@ -89,6 +104,17 @@ public static class PropertyBuilderExtensions
     public static PropertyBuilder HasLongNameLength(this PropertyBuilder builder, int maxLength = 250)
     {
         return builder.HasMaxLength(maxLength);
+    }
+
+    /// <summary>
+    /// Defines the size of a field, such as 36 for a GUID held as text.
+    /// </summary>
+    /// <param name="builder">Model Builder</param>
+    /// <param name="size">length of the field</param>
+    /// <returns>Entity Type Builder</returns>
+    public static PropertyBuilder HasSize(this PropertyBuilder builder, int size)
+    {
+        return builder.HasMaxLength(size);
     }
 
     /// <summary>

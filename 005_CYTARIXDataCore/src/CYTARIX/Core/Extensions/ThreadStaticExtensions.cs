@@ -1,6 +1,6 @@
 using System;
 
-namespace CYTARIX.Client.Extensions
+namespace CYTARIX.Core.Extensions
 {
     public static class ThreadStaticExtensions
     {

@@ -2,7 +2,7 @@ using System;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 
-namespace Bravarel.Data.Core
+namespace CYTARIX.Data.Core
 {
     /// <summary>
     /// All values come from the caller unchecked, so nothing keeps the counts and row indexes
