@@ -1,10 +1,7 @@
 global using Microsoft.AspNetCore.Mvc;
-using Microsoft.Extensions.Logging;
 using CYTARIX.Client.Controllers;
 using System;
-using System.Collections.Concurrent;
 using System.Net.Http;
-using System.Net.Http.Headers;
 
 namespace CYTARIX.Client
 {

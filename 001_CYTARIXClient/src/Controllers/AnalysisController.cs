@@ -27,7 +27,7 @@ namespace CYTARIX.Client.Controllers
                  httpClientFactory,
                  urlFactory,
                  jsonSerializerSettings,
-                 controllerAPIUri: "AnalysisController")
+                 controller: "AnalysisController")
         { }
         /// <summary>
         /// The overload without a token uses httpJwtToken, which is read when the call is made.
@@ -39,8 +39,8 @@ namespace CYTARIX.Client.Controllers
             // The trace file ID is sent as the request body, not as a query string.
             return await SendS<TraceOwnershipChain>(
                   httpMethod: HttpMethod.Post,
-                  apiResource: nameof(AnalysisController.OwnTrace),
-                  content: traceFileID.ToString(),
+                  action: nameof(AnalysisController.OwnTrace),
+                  requestEntity: traceFileID.ToString(),
                   jwtToken: jwtToken);
         }
         public Task<StatisticsContainer<TraceOwnershipChain>> ExpireTraceOwnership(string traceOwnershipID)
@@ -52,7 +52,7 @@ namespace CYTARIX.Client.Controllers
         {
             return await SendS<TraceOwnershipChain>(
                    httpMethod: HttpMethod.Put,
-                   apiResource: nameof(AnalysisController.ExpireTraceOwnership),
+                   action: nameof(AnalysisController.ExpireTraceOwnership),
                    jwtToken: jwtToken,
                    queryStrings: QueryStringValue.Create("traceOwnershipID", traceOwnershipID.ToString()));
         }
@@ -66,8 +66,8 @@ namespace CYTARIX.Client.Controllers
         {
             return await SendS<TraceAnalysis>(
                    httpMethod: HttpMethod.Post,
-                   apiResource: nameof(AnalysisController.StartAnalysis),
-                   content: startTrace,
+                   action: nameof(AnalysisController.StartAnalysis),
+                   requestEntity: startTrace,
                    jwtToken: jwtToken);
         }
         public Task<StatisticsContainer<TraceAnalysis>> CompleteAnalysis(IEncryptedCompleteTraceAnalysis completeTraceAnalysis)
@@ -80,8 +80,8 @@ namespace CYTARIX.Client.Controllers
         {
             return await SendS<TraceAnalysis>(
                    httpMethod: HttpMethod.Put,
-                   apiResource: nameof(AnalysisController.CompleteAnalysis),
-                   content: completeTraceAnalysis,
+                   action: nameof(AnalysisController.CompleteAnalysis),
+                   requestEntity: completeTraceAnalysis,
                    jwtToken: jwtToken);
         }
         /// <summary>
@@ -93,8 +93,8 @@ namespace CYTARIX.Client.Controllers
         {
             return await SendS<Issue>(
                    httpMethod: HttpMethod.Post,
-                   apiResource: nameof(AnalysisController.CreateCause),
-                   content: cause,
+                   action: nameof(AnalysisController.CreateCause),
+                   requestEntity: cause,
                    jwtToken: jwtToken);
         }
         /// <summary>
@@ -106,8 +106,8 @@ namespace CYTARIX.Client.Controllers
         {
             return await SendS<PullRequest>(
                    httpMethod: HttpMethod.Post,
-                   apiResource: nameof(AnalysisController.CreatePullRequest),
-                   content: cause,
+                   action: nameof(AnalysisController.CreatePullRequest),
+                   requestEntity: cause,
                    jwtToken: jwtToken);
         }
         public Task<StatisticsContainer<AnalysisReport>> GetAnalysisReport([FromQuery]string traceID)
@@ -120,7 +120,7 @@ namespace CYTARIX.Client.Controllers
         {
             // A null traceID throws a NullReferenceException here, before the query string is
             // built.
-            return await GetResponseS<AnalysisReport>(apiResource: "Report", jwtToken: jwtToken, queryStrings:
+            return await GetResponseS<AnalysisReport>(action: "Report", jwtToken: jwtToken, queryStringValues:
                 QueryStringValue.Create("traceID", traceID.ToString()));
         }
     }

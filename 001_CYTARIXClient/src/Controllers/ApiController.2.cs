@@ -1,15 +1,11 @@
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using CYTARIX.Client.Extensions;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Registration;
-using CYTARIX.Data;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Security.Principal;
 using System.Threading.Tasks;
 
 namespace CYTARIX.Client.Controllers
@@ -41,7 +37,7 @@ namespace CYTARIX.Client.Controllers
 
         protected virtual async Task<TEntity> Get(string encryptedID)
         {
-            return await Get<TEntity>(queryStrings: QueryStringValue.Create("id", encryptedID.ToString()));
+            return await Get<TEntity>(queryStringValues: QueryStringValue.Create("id", encryptedID.ToString()));
         }
 
         /// <summary>
@@ -57,7 +53,7 @@ namespace CYTARIX.Client.Controllers
             }
             // The action name is always "Get", whichever GetS overload is used, so both reach the
             // same server action.
-            var (response, entity) = await GetResponse<TEntity>(actionName: nameof(Get), jwtToken: jwtToken, queryStrings: queryStrings.ToArray());
+            var (response, entity) = await GetResponse<TEntity>(action: nameof(Get), jwtToken: jwtToken, queryStringValues: queryStrings.ToArray());
             // Statistics come from the raw response, so they are available even when the entity
             // could not be read.
             return new StatisticsContainer<TEntity>(response.GetStatistics(), entity);
@@ -67,7 +63,7 @@ namespace CYTARIX.Client.Controllers
         {
             // jwtToken is passed as null on purpose, so the request is sent without a sign-in
             // token.
-            var (response, entity) = await GetResponse<TEntity>(actionName: nameof(Get), jwtToken: null, QueryStringValue.Create("id", encryptedID.ToString()));
+            var (response, entity) = await GetResponse<TEntity>(action: nameof(Get), jwtToken: null, QueryStringValue.Create("id", encryptedID.ToString()));
             return new StatisticsContainer<TEntity>(response.GetStatistics(), entity);
         }
 
@@ -84,7 +80,7 @@ namespace CYTARIX.Client.Controllers
         protected virtual async Task<StatisticsContainer<TEntity>> Search(params QueryStringValue[] queryStringValues)
         {
             // The action name is "Search", so the call maps to the server's Search action.
-            var (response, entity) = await Send<TEntity>(HttpMethod.Get, nameof(Search), queryStringValues);
+            var (response, entity) = await Send<TEntity>(HttpMethod.Get, nameof(Search), jwtToken: null, queryStringValues);
             return new StatisticsContainer<TEntity>(response.GetStatistics(), entity);
         }
 
@@ -146,12 +142,9 @@ namespace CYTARIX.Client.Controllers
             return new StatisticsContainer<TEntity>(response.GetStatistics(), entity);
         }
 
-        /// <summary>
-        /// jwtToken is accepted here but not passed on to Update.
-        /// </summary>
         protected virtual async Task<TEntity> Update(TEntity model, string jwtToken, params QueryStringValue[] queryStringValues)
         {
-            return await Update<TEntity>(model, queryStringValues);
+            return await Update<TEntity>(model, jwtToken, queryStringValues);
         }
 
         protected virtual async Task<TEntity> Update(TEntity model, params QueryStringValue[] queryStringValues)
@@ -204,9 +197,9 @@ namespace CYTARIX.Client.Controllers
 
         protected virtual async Task<StatisticsContainer<TEntity>> DeleteS(string jwtToken, string encryptedID)
         {
-            // model is named null because a DELETE sends no body; the id goes only in the query
+            // requestEntity is named null because a DELETE sends no body; the id goes only in the query
             // string.
-            var (response, entity) = await Send<TEntity>(HttpMethod.Delete, nameof(Delete), model: null, jwtToken, QueryStringValue.Create("id", encryptedID.ToString()));
+            var (response, entity) = await Send<TEntity>(HttpMethod.Delete, nameof(Delete), requestEntity: null, jwtToken, QueryStringValue.Create("id", encryptedID.ToString()));
             return new StatisticsContainer<TEntity>(response.GetStatistics(), entity);
         }
 
@@ -234,7 +227,7 @@ namespace CYTARIX.Client.Controllers
         {
             // Calling ToString on entityName throws on null, unlike DeleteByName, which passes the
             // name through unchanged.
-            var (response, entity) = await Send<TEntity>(HttpMethod.Delete, nameof(Delete), model: null, jwtToken, QueryStringValue.Create("name", entityName.ToString()));
+            var (response, entity) = await Send<TEntity>(HttpMethod.Delete, nameof(Delete), requestEntity: null, jwtToken, QueryStringValue.Create("name", entityName.ToString()));
             return new StatisticsContainer<TEntity>(response.GetStatistics(), entity);
         }
 
@@ -256,7 +249,7 @@ namespace CYTARIX.Client.Controllers
 
         protected virtual async Task<StatisticsContainer<TEntity>> DeleteS(string jwtToken, params QueryStringValue[] queryStringValues)
         {
-            var (response, entity) = await Send<TEntity>(HttpMethod.Delete, nameof(Delete), model: null, jwtToken, queryStringValues);
+            var (response, entity) = await Send<TEntity>(HttpMethod.Delete, nameof(Delete), requestEntity: null, jwtToken, queryStringValues);
             return new StatisticsContainer<TEntity>(response.GetStatistics(), entity);
         }
 

@@ -25,10 +25,6 @@ public class ApiKeyController : ApiController
     {
     }
 
-    /// <summary>
-    /// The IDs are passed into the applicationName and environmentName parameters, so they go out
-    /// under those query keys.
-    /// </summary>
     public async Task<PagedResult<ApiKeyUI>> List(int startPage, int pageSize, bool displayDeleted, string? applicationID = null, string? environmentID = null)
     {
         PagedResult<ApiKeyUI>? keys = await List(httpJwtToken,
@@ -39,7 +35,7 @@ public class ApiKeyController : ApiController
         return keys;
     }
 
-    public async Task<PagedResult<ApiKeyUI>> List(string jwtToken, int startPage, int pageSize, bool displayDeleted, string? applicationName = null, string? environmentName = null)
+    public async Task<PagedResult<ApiKeyUI>> List(string jwtToken, int startPage, int pageSize, bool displayDeleted, string? applicationID = null, string? environmentID = null)
     {
         // Query keys come from nameof. Renaming a parameter changes the name the server receives.
         PagedResult<ApiKey> keys = await List<ApiKey>(jwtToken,
@@ -47,8 +43,8 @@ public class ApiKeyController : ApiController
             QueryStringValue.Create(nameof(startPage), startPage),
             QueryStringValue.Create(nameof(pageSize), pageSize),
             QueryStringValue.Create(nameof(displayDeleted), displayDeleted),
-            QueryStringValue.Create(nameof(applicationName), applicationName),
-            QueryStringValue.Create(nameof(environmentName), environmentName));
+            QueryStringValue.Create(nameof(applicationID), applicationID),
+            QueryStringValue.Create(nameof(environmentID), environmentID));
 
         // Only the application name, environment name and secret are copied to each row. A null
         // Application or Environment on any key throws here. The paging fields pass through
@@ -83,7 +79,7 @@ public class ApiKeyController : ApiController
         // it calls.
         StatisticsContainer<ApiKey> apiKey = await SendS<ApiKey>(HttpMethod.Get,
             nameof(Get),
-            queryStringValues: new[]
+            queryStrings: new[]
             {
                 QueryStringValue.Create(nameof(applicationName), applicationName),
                 QueryStringValue.Create(nameof(environmentName), environmentName)
@@ -115,7 +111,7 @@ public class ApiKeyController : ApiController
         // pair.
         StatisticsContainer<ApiKey> apiKey = await SendS<ApiKey>(HttpMethod.Delete,
             nameof(Delete),
-            queryStringValues: new[]
+            queryStrings: new[]
             {
                 QueryStringValue.Create(nameof(applicationName), applicationName),
                 QueryStringValue.Create(nameof(environmentName), environmentName)

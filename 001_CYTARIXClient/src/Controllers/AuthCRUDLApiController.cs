@@ -1,14 +1,10 @@
-using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Registration;
-using CYTARIX.Data;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using static Newtonsoft.Json.JsonConvert;
 
 namespace CYTARIX.Client.Controllers
 {

@@ -1,4 +1,3 @@
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Registration;

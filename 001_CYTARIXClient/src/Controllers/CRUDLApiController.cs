@@ -1,9 +1,7 @@
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Registration;
-using CYTARIX.Data;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -1,4 +1,3 @@
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Registration;
@@ -24,7 +23,7 @@ namespace CYTARIX.Client.Controllers
             => await Calculate(httpJwtToken, subscriptionId);
         public async Task<(Subscription, Calculation)> Calculate(string jwtToken, string subscriptionId)
         {
-            var responseModel = await Send<(Subscription, Calculation)>(HttpMethod.Get, nameof(Calculate), model: null, jwtToken, QueryStringValue.Create(nameof(subscriptionId), subscriptionId));
+            var responseModel = await Send<(Subscription, Calculation)>(HttpMethod.Get, nameof(Calculate), requestEntity: null, jwtToken, QueryStringValue.Create(nameof(subscriptionId), subscriptionId));
             // A failed status throws with the response body as the message, instead of returning
             // default values.
             if(!responseModel.Item1.IsSuccessStatusCode)

@@ -1,4 +1,3 @@
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Registration;
@@ -55,8 +54,6 @@ namespace CYTARIX.Client.Controllers
             => await Update(httpJwtToken, customerId, card);
         public async Task<Card> Update(string jwtToken, string customerId, Card card)
         {
-            // Reaches the base Update, which drops jwtToken, so this call sends no token despite
-            // taking one.
             return await Update(card, jwtToken, QueryStringValue.Create(nameof(customerId), customerId));
         }
 

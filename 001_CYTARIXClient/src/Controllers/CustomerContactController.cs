@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 
 using System;
 using System.Threading.Tasks;
-using System.Security.Claims;
 
 namespace CYTARIX.Client.Controllers
 {

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 
 using System;
 using System.Threading.Tasks;
-using System.Security.Claims;
 using System.Net.Http;
 
 namespace CYTARIX.Client.Controllers
@@ -53,7 +52,7 @@ namespace CYTARIX.Client.Controllers
         /// No identifier is sent, so the service decides which customer to return from the token
         /// alone.
         /// </summary>
-        public async Task<StatisticsContainer<Customer>> Get(string jwtToken) => await GetS(jwtToken);
+        public async Task<StatisticsContainer<Customer>> Get(string jwtToken) => await GetS(jwtToken, encryptedID: null);
 
         public async Task<StatisticsContainer<Customer>> GetByID(string id) => await GetByID(httpJwtToken, id);
         public async Task<StatisticsContainer<Customer>> GetByID(string jwtToken, string id)

@@ -1,13 +1,11 @@
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Model;
-using CYTARIX.Client.Model.Environments;
 using CYTARIX.Client.Registration;
 
 using Newtonsoft.Json;
 
 using System;
 using System.Threading.Tasks;
-using System.Security.Claims;
 
 using Environment = CYTARIX.Client.Model.Environments.Environment;
 
@@ -34,7 +32,7 @@ namespace CYTARIX.Client.Controllers
         /// </summary>
         public async Task<StatisticsContainer<Environment>> Delete(string jwtToken, string name)
         {
-            return await DeleteS(jwtToken, name);
+            return await DeleteByNameS(jwtToken, name);
         }
     }
 }

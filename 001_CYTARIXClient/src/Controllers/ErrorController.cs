@@ -1,6 +1,4 @@
 using CYTARIX.Client.Factories;
-using CYTARIX.Client.Model;
-using CYTARIX.Client.Model.Meta;
 using CYTARIX.Client.Registration;
 
 using Newtonsoft.Json;

@@ -1,19 +1,14 @@
-using Microsoft.AspNetCore.Http;
 
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Model.Customers;
-using CYTARIX.Client.Model.Features;
 using CYTARIX.Client.Registration;
-using CYTARIX.Data.Web.FeatureEntitlement;
 using CYTARIX.Data.Web.GetStarted;
 
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Security.Claims;
 using System.Threading.Tasks;
-using System.Web;
 
 namespace CYTARIX.Client.Controllers
 {

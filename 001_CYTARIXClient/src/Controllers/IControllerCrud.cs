@@ -112,4 +112,20 @@ namespace CYTARIX.Client.Controllers
     {
         Task<TResponse> Update(TResponse model);
     }
+
+    /// <summary>
+    /// Create, read, update and list, each taking the token.
+    /// </summary>
+    public interface IControllerCRULStripe<TResponse> : IControllerAuthCreate<TResponse>, IControllerAuthGet<TResponse>,
+        IControllerAuthUpdate<TResponse>, IControllerAuthListStripe<TResponse> where TResponse : StripeEntity, IHasId
+    {
+    }
+
+    /// <summary>
+    /// IControllerCRULStripe with delete.
+    /// </summary>
+    public interface IControllerCRUDLStripe<TResponse> : IControllerCRULStripe<TResponse>, IControllerAuthDelete<TResponse>
+        where TResponse : StripeEntity, IHasId
+    {
+    }
 }

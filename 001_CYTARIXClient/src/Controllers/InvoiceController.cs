@@ -96,7 +96,7 @@ namespace CYTARIX.Client.Controllers
                 if (value != null) listQueryStringParameters.Add(QueryStringValue.Create(nameof(lessThanOrEqual), value));
             }
 
-            return await ListStripe(jwtToken, listQueryStringParameters.ToArray());
+            return await ListStripe<Invoice>(jwtToken, listQueryStringParameters.ToArray());
         }
 
         public async Task<Invoice> Create(Invoice model, string jwtToken)
@@ -120,9 +120,7 @@ namespace CYTARIX.Client.Controllers
 
         public async Task<Invoice> Upcoming(string jwtToken, string id, string reason)
         {
-            // Upcoming sends the same DELETE to the Delete action as Delete does, so calling it
-            // deletes the invoice.
-            var (response, entity) = await Send<Invoice>(HttpMethod.Delete, nameof(Delete), reason, jwtToken, QueryStringValue.Create(nameof(id), id));
+            var (response, entity) = await Send<Invoice>(HttpMethod.Get, nameof(Upcoming), jwtToken, QueryStringValue.Create(nameof(id), id));
 
             return entity;
         }

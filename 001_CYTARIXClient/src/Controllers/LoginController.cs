@@ -1,11 +1,7 @@
-using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Http;
 using Newtonsoft.Json;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Registration;
-using CYTARIX.Data.Api;
 using CYTARIX.Data.Web.User;
-using CYTARIX.Data.Web.User.Extensions;
 
 namespace CYTARIX.Client.Controllers
 {

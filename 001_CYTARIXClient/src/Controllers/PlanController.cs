@@ -1,4 +1,3 @@
-using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Registration;

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using CYTARIX.Data.Web;
 using CYTARIX.Data.Web.Profiler;
 using System;
 using System.Net.Http;
@@ -9,11 +8,8 @@ using Newtonsoft.Json;
 using CYTARIX.Client.Model.Profiler;
 using CYTARIX.Client.Model;
 using System.Collections.Generic;
-using CYTARIX.Data.Profiler;
-using CYTARIX.Data;
 using CYTARIX.Data.Configuration;
 using CYTARIX.Client.Model.Trace;
-using Microsoft.Extensions.DependencyInjection;
 
 namespace CYTARIX.Client.Controllers
 {
@@ -61,7 +57,7 @@ namespace CYTARIX.Client.Controllers
         public async Task<PagedResult<Profiler>> List(int startPage, int pageSize, bool displayDeleted)
         {
             // bool.ToString() yields "True" or "False", so the service has to accept that casing.
-            return await List<Profiler>(httpJwtToken, action: "List", queryStrings: new[]
+            return await List<Profiler>(httpJwtToken, action: "List", queryStringValues: new[]
             {
                 QueryStringValue.Create(nameof(startPage), startPage.ToString()),
                 QueryStringValue.Create(nameof(pageSize), pageSize.ToString()),
@@ -71,7 +67,7 @@ namespace CYTARIX.Client.Controllers
 
         public async Task<PagedResult<Profiler>> List(string jwtToken, int startPage, int pageSize)
         {
-            return await List<Profiler>(jwtToken, action: "List", queryStrings: new[]
+            return await List<Profiler>(jwtToken, action: "List", queryStringValues: new[]
             {
                 QueryStringValue.Create(nameof(startPage), startPage.ToString()),
                 QueryStringValue.Create(nameof(pageSize), pageSize.ToString())

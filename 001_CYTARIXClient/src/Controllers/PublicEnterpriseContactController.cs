@@ -1,13 +1,11 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Model.Customers;
 using CYTARIX.Client.Registration;
 using CYTARIX.Client.Factories;
-using CYTARIX.Data.Customer;
 
 namespace CYTARIX.Client.Controllers
 {

@@ -3,8 +3,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Registration;
-using CYTARIX.Data.Customer;
-using Microsoft.Extensions.DependencyInjection;
 using CYTARIX.Client.Factories;
 using Newtonsoft.Json;
 using CYTARIX.Data.User;
@@ -27,7 +25,7 @@ namespace CYTARIX.Client.Controllers
 
         public async Task<PagedResult<ApplicationRole>> GetAllRoles()
         {
-            (HttpResponseMessage response, PagedResult<ApplicationRole> pagedResult) = await GetResponse<PagedResult<ApplicationRole>>(string.Empty);
+            (HttpResponseMessage response, PagedResult<ApplicationRole> pagedResult) = await GetResponse<PagedResult<ApplicationRole>>(string.Empty, queryStringValues: Array.Empty<QueryStringValue>());
             return pagedResult;
         }
     }

@@ -2,14 +2,9 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
-using CYTARIX.Client.Controllers;
-using CYTARIX.Client.Model;
 using CYTARIX.Client.Registration;
-using CYTARIX.Client.Extensions;
 using CYTARIX.Client.Factories;
 
 namespace CYTARIX.Client.Controllers
@@ -61,7 +56,7 @@ namespace CYTARIX.Client.Controllers
             string plan = "",
             string price = "",
             string status = "",
-            string testClock = "") => ListStripe(jwtToken,
+            string testClock = "") => ListStripe<global::Stripe.Subscription>(jwtToken,
             QueryStringValue.Create("collectionMethod", collectionMethod),
             QueryStringValue.Create("customer", customer),
             QueryStringValue.Create("price", price),

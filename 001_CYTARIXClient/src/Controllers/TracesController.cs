@@ -1,7 +1,6 @@
 using System;
 using CYTARIX.Client.Registration;
 using System.Net.Http;
-using Microsoft.Extensions.DependencyInjection;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Model.Trace;
 using System.Collections.Generic;
@@ -11,7 +10,8 @@ using System.Linq;
 using CYTARIX.Client.Factories;
 using Newtonsoft.Json;
 using CYTARIX.Client.Model.User;
-using CYTARIX.Data.Trace;
+using TraceFileStatus = CYTARIX.Data.Trace.TraceFileStatus;
+using TraceFileType = CYTARIX.Data.Trace.TraceFileType;
 
 namespace CYTARIX.Client.Controllers
 {
@@ -92,9 +92,7 @@ namespace CYTARIX.Client.Controllers
 
         public async Task<StatisticsContainer<TraceFile>> UpdateTraceStatus(string jwtToken, string traceID, TraceFileStatus traceFileStatus)
         {
-            // This reads the "DownloadQueue" action with traceID and traceFileStatus. It does not
-            // call an action named after the method.
-            StatisticsContainer<TraceFile> container = await GetResponseS<TraceFile>("DownloadQueue", jwtToken, new[]
+            StatisticsContainer<TraceFile> container = await GetResponseS<TraceFile>(nameof(UpdateTraceStatus), jwtToken, new[]
             {
                 QueryStringValue.Create(nameof(traceID), traceID.ToString()),
                 new QueryStringValue {Name = "traceFileStatus", Value = traceFileStatus.ToString()}

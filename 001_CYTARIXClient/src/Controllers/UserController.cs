@@ -1,21 +1,19 @@
 using System;
-using System.Net.Http.Headers;
 using System.Net.Http;
 using System.Threading.Tasks;
 
-using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CYTARIX.Client.Enums;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Model.User;
-using CYTARIX.Data.CustomException;
-using CYTARIX.Data.User;
-using CYTARIX.Data.Web;
+using IdentityTypes = CYTARIX.Data.User.IdentityTypes;
 using CYTARIX.Data.Web.GetStarted;
 using CYTARIX.Data.Web.User;
 using CYTARIX.Client.Registration;
+using CreateAnalystModel = CYTARIX.Client.Model.User.CreateAnalystModel;
+using CreateSalesModel = CYTARIX.Client.Model.User.CreateSalesModel;
+using UpdateContactSettingsRequestModel = CYTARIX.Client.Model.User.UpdateContactSettingsRequestModel;
 
 namespace CYTARIX.Client.Controllers
 {
@@ -127,7 +125,7 @@ namespace CYTARIX.Client.Controllers
         /// </summary>
         public async Task<StatisticsContainer<object>> Update(string jwtToken, dynamic identity, IdentityTypes identityType = IdentityTypes.User)
         {
-            return await SendS<object>(HttpMethod.Put, "Update", identity, jwtToken,
+            return await SendS<object>(HttpMethod.Put, "Update", identity, jwtToken: jwtToken,
                 queryStrings: QueryStringValue.Create("identityType", Enum.GetName(identityType)));
         }
 
@@ -144,7 +142,7 @@ namespace CYTARIX.Client.Controllers
         {
             // The integer result is returned as the server sends it; identityType is sent by name,
             // so renaming an enum member changes the request.
-            return await SendS<int>(HttpMethod.Put, "Delete", identity, jwtToken,
+            return await SendS<int>(HttpMethod.Put, "Delete", identity, jwtToken: jwtToken,
                           queryStrings: new[]
                           {
                               QueryStringValue.Create("identityType", Enum.GetName(identityType)),

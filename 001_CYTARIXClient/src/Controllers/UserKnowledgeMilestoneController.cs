@@ -1,23 +1,12 @@
-using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.Http;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using CYTARIX.Client.Extensions;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Model;
 using CYTARIX.Client.Model.Customers;
 using CYTARIX.Client.Registration;
-using CYTARIX.Data.User;
 using CYTARIX.Data.Web.Customers;
 using System;
-using Stripe;
-using System.IdentityModel.Tokens.Jwt;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Security.Claims;
 using System.Threading.Tasks;
-using Microsoft.AspNetCore.Http.Features;
-using Microsoft.Extensions.Primitives;
 
 namespace CYTARIX.Client.Controllers;
 

@@ -1,4 +1,3 @@
-using System.Net.Http.Headers;
 using System;
 using System.Runtime.Serialization;
 using System.Net.Http;

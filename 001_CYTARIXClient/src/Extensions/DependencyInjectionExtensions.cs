@@ -1,8 +1,6 @@
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Http;
 using Microsoft.Extensions.Logging;
-using Newtonsoft.Json;
 using CYTARIX.Client.Controllers;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Registration;
@@ -97,6 +95,7 @@ namespace CYTARIX.Client.Extensions
             services.AddSingleton<ProblemDescriptionController>();
             services.AddSingleton<TracesController>();
             services.AddSingleton<UserController>();
+            services.AddSingleton<UserKnowledgeMilestoneController>();
             services.AddSingleton<RoleController>();
             services.AddSingleton<CardController>();
             services.AddSingleton<CalculationController>();

@@ -2,7 +2,6 @@ using CYTARIX.Client.Model;
 using System;
 using System.Linq;
 using System.Net.Http;
-using System.Net.NetworkInformation;
 
 namespace CYTARIX.Client.Extensions
 {

@@ -1,4 +1,3 @@
-using CYTARIX.Data.Analysis;
 using CYTARIX.Data.Base;
 using CYTARIX.Data.Base.Client;
 

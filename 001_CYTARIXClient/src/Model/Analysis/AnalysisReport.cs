@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Newtonsoft.Json;
 
 namespace CYTARIX.Client.Model.Analysis
 {
@@ -22,5 +23,15 @@ namespace CYTARIX.Client.Model.Analysis
             // Each entry, null included, is wrapped, so the count always matches the input.
             this.Analysis = analyses.Select(a => new Analysis(a)).ToList();
         }
+
+		/// <summary>
+		/// Used when a report is read back from its JSON form.
+		/// </summary>
+		[JsonConstructor]
+		public AnalysisReport(bool isPartialReport, List<Analysis> analysis)
+		{
+			IsPartialReport = isPartialReport;
+			this.Analysis = analysis;
+		}
     }
 }

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using CYTARIX.Client.Model.Customers;
 using System.ComponentModel.DataAnnotations;
 
 namespace CYTARIX.Client.Model.Analysis

@@ -1,6 +1,3 @@
-using Newtonsoft.Json;
-using CYTARIX.Client.Model.Customers;
-using System.ComponentModel.DataAnnotations;
 
 namespace CYTARIX.Client.Model.Analysis
 {

@@ -1,4 +1,3 @@
-using CYTARIX.Data.Base;
 
 namespace CYTARIX.Client.Model.Api
 {

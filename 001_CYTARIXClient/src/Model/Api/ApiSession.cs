@@ -1,5 +1,4 @@
 using System;
-using CYTARIX.Data.Base;
 
 namespace CYTARIX.Client.Model.Api
 {

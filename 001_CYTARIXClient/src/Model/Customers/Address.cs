@@ -1,5 +1,3 @@
-using CYTARIX.Data.Base;
-using CYTARIX.Data.Base.Client;
 
 namespace CYTARIX.Client.Model.Customers
 {

@@ -1,5 +1,4 @@
 using CYTARIX.Client.Model.User;
-using CYTARIX.Data.Base;
 
 namespace CYTARIX.Client.Model.Customers
 {

@@ -1,6 +1,5 @@
 using CYTARIX.Client.Model.Meta;
 using CYTARIX.Data.Base;
-using CYTARIX.Data.Base.Client;
 
 namespace CYTARIX.Client.Model.Customers
 {

@@ -1,5 +1,4 @@
 using CYTARIX.Data.Base;
-using CYTARIX.Data.Base.Client;
 
 namespace CYTARIX.Client.Model.Environments
 {

@@ -1,6 +1,5 @@
 using System;
 using CYTARIX.Data.Base;
-using CYTARIX.Data.Base.Client;
 
 namespace CYTARIX.Client.Model.Environments
 {

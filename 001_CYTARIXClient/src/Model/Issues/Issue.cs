@@ -1,4 +1,3 @@
-using CYTARIX.Data.Issues;
 
 namespace CYTARIX.Client.Model.Issues
 {

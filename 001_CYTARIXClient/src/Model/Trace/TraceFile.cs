@@ -50,9 +50,9 @@ namespace CYTARIX.Client.Model.Trace
         {
             get
             {
-                // Null when BlobContainer or its ContainerWeek is null. Otherwise it is a
-                // four-digit year, two-digit month and two-digit day joined by hyphens.
-                return this.BlobContainer?.ContainerWeek?.ToString("yyyy-MM-dd");
+                // Null when BlobContainer is null. Otherwise it is a four-digit year, two-digit
+                // month and two-digit day joined by hyphens.
+                return this.BlobContainer?.ContainerWeek.ToString("yyyy-MM-dd");
             }
         }
     }

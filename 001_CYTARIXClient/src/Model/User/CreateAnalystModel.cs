@@ -1,4 +1,3 @@
-using CYTARIX.Data.Web.User;
 using System.ComponentModel.DataAnnotations;
 
 namespace CYTARIX.Client.Model.User

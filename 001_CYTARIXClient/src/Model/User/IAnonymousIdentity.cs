@@ -1,5 +1,3 @@
-using Newtonsoft.Json;
-using CYTARIX.Data.User;
 
 namespace CYTARIX.Client.Model.User
 {

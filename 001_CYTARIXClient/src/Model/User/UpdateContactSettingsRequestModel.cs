@@ -1,4 +1,3 @@
-using CYTARIX.Data.Web.User;
 
 namespace CYTARIX.Client.Model.User
 {
