@@ -29,7 +29,7 @@ namespace CYTARIX.Client.Controllers
                  httpClientFactory,
                  urlFactory,
                  jsonSerializerSettings,
-                 controllerAPIUri: "AnalysisController")
+                 controller: "AnalysisController")
         { }
 
         public Task<StatisticsContainer<AnalysisReport>> Get(Guid traceId)
@@ -60,7 +60,7 @@ namespace CYTARIX.Client.Controllers
             // Returns a PagedResult rather than a StatisticsContainer, so the statistics headers
             // are not exposed here.
             return await List<AnalysisReport>(jwtToken: jwtToken,
-                 queryStrings: queryStrings.ToArray());
+                 queryStringValues: queryStrings.ToArray());
         }
     }
 }
