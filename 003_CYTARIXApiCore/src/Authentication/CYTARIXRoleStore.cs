@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Identity.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore;
-using Bravarel.Data.User;
+using CYTARIX.Data.User;
 using CYTARIX.Data.Context;
 using CYTARIX.Data.Core;
 
@@ -11,7 +11,7 @@ namespace CYTARIX.Api.Core.Authentication;
 /// never disposes it itself.
 /// </summary>
 public class CYTARIXRoleStore(DbContextFactoryFacade<CytarixContext> dbContext) :
-    RoleStore<ApplicationRole, CytarixContext, Guid>(dbContext.CreateDbContext())
+    RoleStore<ApplicationRole, CytarixContext, Guid, UserRole, ApplicationRoleClaim>(dbContext.CreateDbContext())
 {
     /// <summary>
     /// Get the role id.

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Identity.EntityFrameworkCore;
 using CYTARIX.Data.Core;
-using Bravarel.Data.User;
+using CYTARIX.Data.User;
 using CYTARIX.Data.Context;
 using System.Security.Claims;
 using System.Collections.Generic;
@@ -58,9 +58,8 @@ namespace CYTARIX.Api.Core.Authentication
         /// </summary>
         public Task AddToRoleAsync(TIdentityUser user, string roleName, Guid createdByID)
         {
-            // Single throws if no role or more than one role matches, so the caller must pass the
-            // normalized name.
-            ApplicationRole role = Context.Set<ApplicationRole>().Where(mr => mr.NormalizedName == roleName).Single();
+            // Single throws if no role or more than one role has this name.
+            ApplicationRole role = Context.Set<ApplicationRole>().Where(mr => mr.Name == roleName).Single();
 
             var foo = Context.Set<UserRole>();
             // CreatedByID records which user made the assignment; the row is saved by the

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Identity;
-using Bravarel.Data.Base;
+using CYTARIX.Data.Base;
 using CYTARIX.Core.Attribute;
 using CYTARIX.Core.Exceptions;
 

@@ -1,5 +1,5 @@
 using Microsoft.AspNetCore.Http;
-using Bravarel.Data.Base;
+using CYTARIX.Data.Base;
 using CYTARIX.Core.Attribute;
 using CYTARIX.Core.Exceptions;
 

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 using Microsoft.AspNetCore.Http;
-using Bravarel.Data.Customers;
+using CYTARIX.Data.Customers;
 using CYTARIX.Core.Attribute;
 using CYTARIX.Core.Exceptions;
 

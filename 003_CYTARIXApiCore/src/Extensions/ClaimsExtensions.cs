@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Identity;
-using Bravarel.Data.Api;
-using Bravarel.Data.User;
+using CYTARIX.Data.Api;
+using CYTARIX.Data.User;
 using CYTARIX.Api.Core.Authentication;
 using CYTARIX.Api.Core.Exceptions;
 using System.Security.Claims;

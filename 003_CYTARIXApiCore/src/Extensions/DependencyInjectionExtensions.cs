@@ -7,8 +7,8 @@ using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using Bravarel.Data.User;
-using Bravarel.Data.Web.Configuration;
+using CYTARIX.Data.User;
+using CYTARIX.Data.Web.Configuration;
 using System.Security.AccessControl;
 using Microsoft.AspNetCore.Http;
 using Swashbuckle.AspNetCore.SwaggerGen;
@@ -61,10 +61,10 @@ namespace CYTARIX.Api.Core.Extensions
         /// Add the following values to the appsettings.json
         /// 
         /// "Jwt": {
-        ///    "Key": "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX",
+        ///    "KeyId": "XXXXXXXXXXXXXXXXXXXXXXXXXXX",
+        ///    "Secret": "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX",
         ///    "Issuer": "XXXXXXXXXXXXXXXXXXXXXXXXXXX",
-        ///    "Audience": "XXXXXXXXXXXXXXXXXXXXXXXXXXX",
-        ///    "Subject": "XXXXXXXXXXXXXXXXXXXXXXXXXXX"
+        ///    "Audiences": [ "XXXXXXXXXXXXXXXXXXXXXXXXXXX" ]
         ///  }
         ///  </remarks>
         ///  <param name="services">IServiceCollecton</param>

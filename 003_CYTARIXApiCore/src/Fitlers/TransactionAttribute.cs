@@ -43,7 +43,7 @@ namespace CYTARIX.Api.Core.Fitlers
 
 			// TransactionType is a flag set, so the database transaction is one flag among others
 			// that the ISimpleTransaction handlers may check.
-			var hasDbTransaction = (_transactionType & TransactionType.DbContext) == TransactionType.DbContext;
+			var hasDbTransaction = (_transactionType & TransactionType.Database) == TransactionType.Database;
 
 			if (hasDbTransaction)
 			{

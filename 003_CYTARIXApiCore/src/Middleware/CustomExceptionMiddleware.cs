@@ -47,7 +47,7 @@ namespace CYTARIX.Api.Core.Middleware
                 // The RFC 7807 media type lets clients recognise the body as a problem-details
                 // document.
                 context.Response.ContentType = "application/problem+json";
-                await context.Response.WriteAsJsonAsync(problemDetails);
+                await context.Response.WriteAsJsonAsync(problemDetails, options: null, contentType: context.Response.ContentType);
             }
         }
         #endregion

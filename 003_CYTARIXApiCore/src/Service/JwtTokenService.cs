@@ -1,7 +1,8 @@
-using Bravarel.Data.Api;
-using Bravarel.Data.User;
-using Bravarel.Data.Web.Configuration;
+using CYTARIX.Data.Api;
+using CYTARIX.Data.User;
+using CYTARIX.Data.Web.Configuration;
 using Microsoft.IdentityModel.Tokens;
+using CYTARIX.Api.Core.Authentication;
 using CYTARIX.Api.Core.Extensions;
 using System.IdentityModel.Tokens.Jwt;
 using System.Net.Http.Headers;
@@ -178,7 +179,8 @@ namespace CYTARIX.Api.Core.Service
         /// </summary>
         public string GenerateImpersonationToken(UserIdentity userIdentity, Guid customerID, string stripeCustomerID)
         {
-            ClaimsIdentity claimsIdentity = userIdentity.ToImpersonationClaimsIdentity(customerID, stripeCustomerID);
+            ClaimsIdentity claimsIdentity = userIdentity.ToClaimsIdentity(customerID);
+            claimsIdentity.AddClaim(new Claim(CustomClaimTypes.Impersonating.ImpersonatedCustomerStripeID, stripeCustomerID));
             SecurityTokenDescriptor tokenDescriptor = new SecurityTokenDescriptor
             {
                 Subject = claimsIdentity,

@@ -19,6 +19,9 @@ public static class DependencyInjectionExtensions
         if (configurationSection != null)
             services.AddSingleton(configurationSection);
 
+        // One context per request, shared by the repository, the identity stores and transactions.
+        services.AddScoped<DbContextFactoryFacade<TDbContext>>();
+
         if (includeRepository)
             services.AddScoped<IBaseRepository, BaseRepository<TDbContext>>();
 

@@ -1,0 +1,42 @@
+using System.Security;
+using System.Text.Json;
+using CYTARIX.Api.Core.Exceptions;
+using CYTARIX.Api.Core.Middleware;
+using CYTARIX.Core.Exceptions;
+using EntityFramework.Exceptions.Common;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace CYTARIX.Tests.ApiCore;
+
+public class ExceptionResponseTests
+{
+    public static TheoryData<Exception, int, string> Cases => new()
+    {
+        { new IdentityNotFoundException("ann"), 404, "Invalid username or password." },
+        { new ApiException("no handler"), 500, "Exception handler not found." },
+        { new SecurityException("denied"), 401, "Security exception." },
+        { new UniqueConstraintException("duplicate"), 500, "Unique constraint exception." },
+    };
+
+    [Theory, MemberData(nameof(Cases))]
+    public async Task ExceptionBecomesProblemResponse(Exception exception, int status, string detail)
+    {
+        using var services = ApiCoreServices.Build(s => s.AddControllers());
+        var app = new ApplicationBuilder(services);
+        app.UseMiddleware<CustomExceptionMiddleware>();
+        app.Run(_ => throw exception);
+        var context = new DefaultHttpContext { RequestServices = services };
+        context.Response.Body = new MemoryStream();
+
+        await app.Build()(context);
+
+        Assert.Equal(status, context.Response.StatusCode);
+        Assert.StartsWith("application/problem+json", context.Response.ContentType);
+        var problem = JsonDocument.Parse(((MemoryStream)context.Response.Body).ToArray()).RootElement;
+        Assert.Equal(status, problem.GetProperty("status").GetInt32());
+        Assert.Equal(detail, problem.GetProperty("detail").GetString());
+    }
+}
