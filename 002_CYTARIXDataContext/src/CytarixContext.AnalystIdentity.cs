@@ -3,10 +3,8 @@ namespace CYTARIX.Data.Context
 	using CYTARIX.Data.Core.Extensions;
 	using Microsoft.EntityFrameworkCore;
 	using Microsoft.EntityFrameworkCore.Metadata.Builders;
-	using Bravarel.Data.User;
+	using CYTARIX.Data.User;
 	using static Microsoft.EntityFrameworkCore.SqlServerPropertyBuilderExtensions;
-	using CYTARIX.Data.Core;
-	using Bravarel.Data.Analysis;
 
 	public partial class CytarixContext
 	{

@@ -3,8 +3,7 @@ namespace CYTARIX.Data.Context
 	using CYTARIX.Data.Core.Extensions;
 	using Microsoft.EntityFrameworkCore;
 	using Microsoft.EntityFrameworkCore.Metadata.Builders;
-	using Bravarel.Data.User;
-	using static Microsoft.EntityFrameworkCore.SqlServerPropertyBuilderExtensions;
+	using CYTARIX.Data.User;
 
 	public partial class CytarixContext
 	{

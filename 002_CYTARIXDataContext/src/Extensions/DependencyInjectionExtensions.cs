@@ -11,20 +11,20 @@ namespace CYTARIX.Data.Context.Extensions
     public static class DependencyInjectionExtensions
     {
         /// <summary>
-        /// In-memory registers a scoped context for tests; otherwise a scoped factory for SQL
-        /// Server is registered.
+        /// Registers a scoped factory, and with it a scoped context: on the in-memory database for
+        /// tests, otherwise for SQL Server.
         /// </summary>
         public static void AddDataContext(this IServiceCollection services, bool useInMemory)
         {
             if (useInMemory)
             {
-                services.AddDbContext<CytarixContext>(
+                services.AddDbContextFactory<CytarixContext>(
                        (locator, dbContextOptions) =>
                        {
                            TestConfiguration testConfiguration = locator.GetRequiredService<TestConfiguration>();
                            dbContextOptions.UseInMemoryDatabase(testConfiguration.Database);
                        },
-                       contextLifetime: ServiceLifetime.Scoped);
+                       lifetime: ServiceLifetime.Scoped);
             }
             else
             {

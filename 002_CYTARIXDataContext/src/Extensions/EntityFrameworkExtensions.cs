@@ -1,6 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using Bravarel.Data.Base;
+using CYTARIX.Data.Base;
 
 namespace CYTARIX.Data.Context.Extensions
 {

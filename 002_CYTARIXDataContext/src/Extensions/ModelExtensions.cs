@@ -1,4 +1,4 @@
-using Bravarel.Data.Trace;
+using CYTARIX.Data.Trace;
 
 namespace CYTARIX.Data.Context.Extensions
 {

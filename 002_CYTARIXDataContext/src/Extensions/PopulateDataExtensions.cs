@@ -1,6 +1,6 @@
 using Microsoft.EntityFrameworkCore;
-using Bravarel.Data.Extensions;
-using Bravarel.Data.Trace;
+using CYTARIX.Data.Extensions;
+using CYTARIX.Data.Trace;
 using CYTARIX.Data.Core.Test;
 
 namespace CYTARIX.Data.Context.Extensions
@@ -40,7 +40,8 @@ namespace CYTARIX.Data.Context.Extensions
                 TriggerType = TraceTriggerType.Manual,
                 TriggerAverageValue = 75.0m,
                 DefaultUrgencyID = 1,
-                OwnerID = testUser.CustomerID,
+                OwnerID = testUser.UserID,
+                CreatedDate = DateTime.UtcNow,
             };
             dbContext.Add(traceFile);
         }

@@ -14,7 +14,7 @@ namespace CYTARIX.Data.Context.Migrations
     using CYTARIX.Data.Meta;
     using CYTARIX.Data.Profiler;
     using CYTARIX.Data.Trace;
-    using Bravarel.Data.User;
+    using CYTARIX.Data.User;
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using Microsoft.EntityFrameworkCore.Metadata;

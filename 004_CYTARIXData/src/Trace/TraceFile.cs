@@ -13,7 +13,7 @@ namespace CYTARIX.Data.Trace
     /// <summary>
     /// Represents meta data about trace files
     /// </summary>
-    public class TraceFile : IEntityID, ICreateTraceFile, ICustomerID, IDeleted
+    public class TraceFile : IEntityID, ICreateTraceFile, ICustomerID, ICreatedDate, IDeleted
     {
         #region IEntityID
 
