@@ -130,6 +130,7 @@ public partial class CytarixContext(DbContextOptions<CytarixContext> options) : 
             // value.
             b.ReqProperty(e => e.ID).ValueGeneratedNever().IsRequired();
             b.ReqProperty(e => e.Name).HasMaxLength(50).IsUnicode().IsRequired();
+            b.HasOne(e => e.AccountOwner).WithMany().HasForeignKey(e => e.AccountOwnerUserID).OnDelete(DeleteBehavior.NoAction);
 
             b.CreatedDate();
             b.ModifiedDate();
@@ -146,6 +147,7 @@ public partial class CytarixContext(DbContextOptions<CytarixContext> options) : 
             b.ReqProperty(e => e.Line2).HasMaxLength(350).IsUnicode();
             b.ReqProperty(e => e.City).HasMaxLength(50).IsUnicode().IsRequired();
             b.ReqProperty(e => e.PostalCode).HasMaxLength(50);
+            b.HasOne(e => e.State).WithMany().HasForeignKey(e => e.StateCode);
 
             b.CreatedDate();
             b.ModifiedDate();
@@ -245,6 +247,7 @@ public partial class CytarixContext(DbContextOptions<CytarixContext> options) : 
 
         modelBuilder.Entity<TraceEscalation>(b =>
         {
+            b.HasOne(e => e.TraceFile).WithMany().HasForeignKey(e => e.TraceID).OnDelete(DeleteBehavior.NoAction);
             b.CreatedDate();
         });
 
@@ -325,6 +328,9 @@ public partial class CytarixContext(DbContextOptions<CytarixContext> options) : 
             b.HasOne(e => e.Timezone).WithMany().HasForeignKey(uc => uc.TimezoneID).IsRequired()
                 .OnDelete(DeleteBehavior.NoAction);
         });
+
+        // A user holds a role once: the link is keyed by the user and role pair.
+        modelBuilder.Entity<UserRole>(b => b.HasKey(e => new { e.UserId, e.RoleId }));
 
         // The sales user table sits on top of the Identity schema. The generic arguments fix the
         // key type to Guid, so every UserId foreign key below is a Guid.
