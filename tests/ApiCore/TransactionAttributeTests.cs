@@ -9,7 +9,6 @@ using Microsoft.AspNetCore.Mvc.Abstractions;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.AspNetCore.Routing;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -25,15 +24,14 @@ public class TransactionAttributeTests
     }
 
     /// <summary>
-    /// The in-memory store has no transactions: with its warning ignored the transaction begins,
-    /// commits and rolls back as a no-op, so what shows is which way the attribute went.
+    /// The in-memory store has no transactions: the transaction begins, commits and rolls back as
+    /// a no-op, so what shows is which way the attribute went.
     /// </summary>
     [Theory, InlineData(false), InlineData(true)]
     public async Task CommitsOnSuccessAndRollsBackOnException(bool fails)
     {
         var stripe = new StripeTransaction();
-        using var services = ApiCoreServices.Build(s => s.AddSingleton<ISimpleTransaction>(stripe)
-            .ConfigureDbContext<CytarixContext>(o => o.ConfigureWarnings(w => w.Ignore(InMemoryEventId.TransactionIgnoredWarning))));
+        using var services = ApiCoreServices.Build(s => s.AddSingleton<ISimpleTransaction>(stripe));
         using var scope = services.CreateScope();
         var factory = scope.ServiceProvider.GetRequiredService<DbContextFactoryFacade<CytarixContext>>();
         var action = new ActionContext(new DefaultHttpContext { RequestServices = scope.ServiceProvider }, new RouteData(), new ActionDescriptor());

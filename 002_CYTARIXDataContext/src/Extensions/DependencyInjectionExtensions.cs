@@ -22,7 +22,10 @@ namespace CYTARIX.Data.Context.Extensions
                        (locator, dbContextOptions) =>
                        {
                            TestConfiguration testConfiguration = locator.GetRequiredService<TestConfiguration>();
-                           dbContextOptions.UseInMemoryDatabase(testConfiguration.Database);
+                           // The in-memory store has no transactions; beginning one is a no-op
+                           // there, so TransactionAttribute runs on both paths.
+                           dbContextOptions.ConfigureWarnings(w => w.Ignore(InMemoryEventId.TransactionIgnoredWarning))
+                               .UseInMemoryDatabase(testConfiguration.Database);
                        },
                        lifetime: ServiceLifetime.Scoped);
             }
