@@ -7,6 +7,7 @@ using CYTARIX.Data.Context;
 using CYTARIX.Data.Context.Extensions;
 using CYTARIX.Data.Context.Interceptors;
 using CYTARIX.Data.Core.Authentication;
+using CYTARIX.Data.Core.Configuration;
 using CYTARIX.Data.Core.Extensions;
 using CYTARIX.Data.Core.Services;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
@@ -56,7 +57,7 @@ namespace CYTARIX.Api
 
         public void Configure(IApplicationBuilder app)
         {
-            if (_configuration.GetValue<bool>("Testing:RebuildOnStart"))
+            if (app.ApplicationServices.GetService<TestConfiguration>()?.RebuildOnStart == true)
             {
                 using var scope = app.ApplicationServices.CreateScope();
                 using var dbContext = scope.ServiceProvider.GetRequiredService<IDbContextFactory<CytarixContext>>().CreateDbContext();

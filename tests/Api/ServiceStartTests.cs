@@ -1,6 +1,12 @@
 using CYTARIX.Api;
 using CYTARIX.Api.Core;
+using CYTARIX.Api.Core.Extensions;
+using CYTARIX.Api.Core.Service;
+using CYTARIX.Data.User;
+using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.TestHost;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -29,5 +35,14 @@ public class ServiceStartTests
         var task = await client.GetAsync("/Error/TaskException");
         Assert.Equal(400, (int)task.StatusCode);
         Assert.Equal("System.InvalidCastException", JObject.Parse(await task.Content.ReadAsStringAsync())["type"]!.ToString());
+
+        // A bearer token that JwtTokenService makes is accepted by the service's authentication.
+        using var scope = host.Services.CreateScope();
+        var user = new AnonymousIdentity { Id = Guid.NewGuid(), Name = "Ann", Email = "ann@company.example" };
+        var request = new DefaultHttpContext { RequestServices = scope.ServiceProvider };
+        request.Request.Headers.Authorization = "Bearer " + scope.ServiceProvider.GetRequiredService<JwtTokenService>().GenerateToken(user);
+        var authenticated = await request.AuthenticateAsync();
+        Assert.True(authenticated.Succeeded);
+        Assert.Equal(user.Id, authenticated.Principal.GetUserID());
     }
 }
