@@ -1,11 +1,5 @@
-using CYTARIX.Api.Core.Authentication;
-using CYTARIX.Api.Core.Extensions;
+using CYTARIX.Api;
 using CYTARIX.Api.Core.Service;
-using CYTARIX.Data.Context;
-using CYTARIX.Data.Context.Extensions;
-using CYTARIX.Data.Core.Authentication;
-using CYTARIX.Data.Core.Extensions;
-using CYTARIX.Data.Core.Services;
 using CYTARIX.Data.User;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
@@ -14,11 +8,11 @@ using Microsoft.Extensions.DependencyInjection;
 namespace CYTARIX.Tests.ApiCore;
 
 /// <summary>
-/// The API's services joined as its start joins them, each provider on its own in-memory database.
+/// The API's services joined by its own Startup, each provider on its own in-memory database.
 /// </summary>
 public static class ApiCoreServices
 {
-    public static ServiceProvider Build(Action<IServiceCollection> configure = null)
+    public static ServiceProvider Build(Action<IServiceCollection> configure = null, bool useInMemory = true)
     {
         var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
         {
@@ -26,20 +20,13 @@ public static class ApiCoreServices
             ["Jwt:Secret"] = "development-only-secret-0123456789abcdef",
             ["Jwt:Issuer"] = "cytarix-tests",
             ["Jwt:Audiences:0"] = "cytarix-api",
+            ["ConnectionStrings:SqlServerConnection"] = "Server=127.0.0.1;Database=CYTARIX;User Id=sa;TrustServerCertificate=True",
             ["Testing:Database"] = Guid.NewGuid().ToString(),
-            ["Testing:UseInMemory"] = "true",
+            ["Testing:UseInMemory"] = useInMemory.ToString(),
         }).Build();
         var services = new ServiceCollection();
         services.AddLogging();
-        services.AddApiCore();
-        services.AddJwtSettings(configuration);
-        services.AddSingleton<JwtTokenService>();
-        services.AddIdentityManagers();
-        services.AddDataCore<CytarixContext>(configuration);
-        services.AddDataContext(services.AddTestCore(configuration).UseInMemory == true);
-        services.AddScoped<IUser, HttpContextUser>();
-        services.AddScoped<StatisticsInterceptorService>();
-        services.AddScoped<Func<StatisticsInterceptorService>>(sp => sp.GetRequiredService<StatisticsInterceptorService>);
+        new Startup(configuration).ConfigureServices(services);
         configure?.Invoke(services);
         return services.BuildServiceProvider();
     }

@@ -1,15 +1,12 @@
 using CYTARIX.Data.Context;
 using CYTARIX.Data.Context.Extensions;
-using CYTARIX.Data.Context.Interceptors;
-using CYTARIX.Data.Core.Extensions;
-using CYTARIX.Data.Core.Services;
 using CYTARIX.Data.Core.Test;
 using CYTARIX.Data.Trace;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using CYTARIX.Tests.ApiCore;
 using Xunit;
 
 namespace CYTARIX.Tests.DataContext;
@@ -17,27 +14,12 @@ namespace CYTARIX.Tests.DataContext;
 public class CytarixContextTests
 {
     /// <summary>
-    /// Joins the services as the service start does: settings, statistics interceptors, then
-    /// AddDataContext; the context comes from the factory both paths register.
+    /// The context from the factory AddDataContext registers, on either path, as the service
+    /// start joins them.
     /// </summary>
-    private static CytarixContext CreateContext(bool useInMemory)
-    {
-        IConfiguration configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
-        {
-            ["Testing:Database"] = Guid.NewGuid().ToString(),
-            ["ConnectionStrings:SqlServerConnection"] = "Server=127.0.0.1;Database=CYTARIX;User Id=sa;TrustServerCertificate=True",
-        }).Build();
-        var services = new ServiceCollection();
-        services.AddTestCore(configuration);
-        services.AddDataCore<CytarixContext>(configuration, includeRepository: false);
-        services.AddScoped<StatisticsInterceptorService>();
-        services.AddScoped<Func<StatisticsInterceptorService>>(sp => sp.GetRequiredService<StatisticsInterceptorService>);
-        services.AddScoped<StatisticsCommandInterceptor>();
-        services.AddScoped<StatisticsConnectionInterceptor>();
-        services.AddDataContext(useInMemory);
-        return services.BuildServiceProvider().CreateScope().ServiceProvider
+    private static CytarixContext CreateContext(bool useInMemory) =>
+        ApiCoreServices.Build(useInMemory: useInMemory).CreateScope().ServiceProvider
             .GetRequiredService<IDbContextFactory<CytarixContext>>().CreateDbContext();
-    }
 
     [Theory]
     [InlineData(true)]
