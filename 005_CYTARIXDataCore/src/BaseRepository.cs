@@ -687,7 +687,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
 
     /// <summary>
     /// Stamps CustomerID and CreatedByID from the signed-in user onto the model and then onto its
-    /// cached navigation properties. Recursion stops past depth 4, so a graph nested deeper, or a
+    /// cached navigation properties, the elements of collections included. Recursion stops past depth 4, so a graph nested deeper, or a
     /// cycle, is cut off there. With requireCreated false, a missing user or customer leaves the
     /// fields as they are instead of throwing.
     /// </summary>
@@ -700,6 +700,15 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
 
         if (model == null)
         {
+            return;
+        }
+        // A collection navigation is stamped element by element.
+        if (model is IEnumerable items && isEnumerable(model.GetType()))
+        {
+            foreach (var item in items)
+            {
+                creationMutation(item, requireCreated, stack);
+            }
             return;
         }
         if (model is ICustomerID customerID)
@@ -747,7 +756,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             // The inner ForEach recurses into every cached property, not only the matching one. It
             // runs once for each property matching the filter, so with two matching properties the
             // whole list is visited twice. Stamping is idempotent, so repeats only cost time.
-            foreach (var property in properties.Where(p => p.PropertyType.IsAssignableTo(icreatedByType) || p.PropertyType.IsAssignableTo(icreatedDateType)))
+            foreach (var property in properties.Where(p => p.PropertyType.IsAssignableTo(icreatedByType) || p.PropertyType.IsAssignableTo(icreatedDateType) || isEnumerable(p.PropertyType)))
             {
                 properties.ForEach(p => creationMutation(p.GetValue(model), requireCreated, stack + 1));
             }

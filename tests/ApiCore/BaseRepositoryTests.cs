@@ -30,9 +30,13 @@ public class BaseRepositoryTests
         var found = await repository.FindByIdAsync<Application>(apps[0].ID.Value);
         found.Name = "d";
         Assert.Equal(1, await repository.UpdateAsync(found));
+        found.Executable = "d.exe";
+        Assert.Equal(1, await repository.UpdateAsync(new[] { found }, updateRootOnly: true));
+        Assert.Equal("d.exe", (await repository.FindByIdAsync<Application>(found.ID.Value)).Executable);
 
         Assert.Equal(1, await repository.DeleteAsync(apps[1]));
         Assert.Null(await repository.FindByIdAsync<Application>(apps[1].ID.Value));
+        Assert.Equal(0, await repository.DeleteAsync(apps[1]));
         Assert.Equal(Ann.Id, (await repository.FindByIdAsync<Application>(apps[1].ID.Value, includeSoftDeleted: true)).DeletedByID);
 
         var container = new BlobContainer { ContainerWeek = DateTime.UtcNow.Date };
@@ -61,6 +65,21 @@ public class BaseRepositoryTests
         Assert.Equal(0, await repository.DeleteAsync<Application>(other.ID.Value));
         Assert.Null(other.DeletedByID);
         Assert.Null(await repository.FindByIdAsync<Application>(Guid.NewGuid()));
+        Assert.Equal(0, await repository.DeleteAsync<Application>(Guid.NewGuid()));
         await Assert.ThrowsAsync<EntityCreateFailedException<Application>>(() => repository.UpdateAsync(new Application { ID = Guid.NewGuid() }));
+    }
+
+    [Fact]
+    public async Task RepositoryStampsChildrenInCollections()
+    {
+        using var services = ApiCoreServices.Build();
+        using var scope = services.CreateScope();
+        ApiCoreServices.SignIn(scope.ServiceProvider, Ann);
+        var repository = scope.ServiceProvider.GetRequiredService<IBaseRepository>();
+
+        var guest = new AnonymousIdentity { Name = "guest", UserName = "guest", NormalizedUserName = "GUEST", Email = "guest@company.example", NormalizedEmail = "GUEST@COMPANY.EXAMPLE", SecurityStamp = "s", ClientIPAddress = "127.0.0.1", CreatedDate = DateTime.UtcNow,
+            Claims = new List<ApplicationUserClaim> { new KeyValuePair<string, string>("tier", "free") } };
+        await repository.AddAsync(guest);
+        Assert.Equal(Ann.Id, Assert.Single(guest.Claims).CreatedByID);
     }
 }

@@ -6,7 +6,7 @@ namespace CYTARIX.Data.Core.Exceptions
     /// <summary>
     /// Base exception for validation and arguement exceptions that would otherwise throw a <see cref="System.ArgumentException"/>.
     /// </summary>
-    [ExceptionHandlerResponse(401)]
+    [ExceptionHandlerResponse(400)]
     public class EntityOperationException<TModel> : InvalidOperationException
         where TModel : class
     {
@@ -29,7 +29,7 @@ namespace CYTARIX.Data.Core.Exceptions
         public EntityOperationException(string message, Exception innerException) : base(message, innerException) { }
 #pragma warning disable SYSLIB0051
         /// <summary>
-        /// Subclasses chain to this constructor; the 401 response attribute applies to this type,
+        /// Subclasses chain to this constructor; the 400 response attribute applies to this type,
         /// while subclasses may declare their own code.
         /// </summary>
         protected EntityOperationException(SerializationInfo info, StreamingContext context) : base(info, context) { }

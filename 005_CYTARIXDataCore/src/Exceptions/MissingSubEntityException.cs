@@ -7,7 +7,7 @@ namespace CYTARIX.Data.Core.Exceptions
     /// Base exception for sub-entity operations where the sub-entity was not provided in the create/update parameters as either a new sub-entity or linked sub-entity.
     /// Usually indicates that the user mistakenly did not provide the sub-entity and needs to try the operation again.
     /// </summary>
-    [ExceptionHandlerResponse(401, "Entity missing sub-entity.")]
+    [ExceptionHandlerResponse(400, "Entity missing sub-entity.")]
     public class MissingSubEntityException : InvalidOperationException
     {
         /// <summary>
