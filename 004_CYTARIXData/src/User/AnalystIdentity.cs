@@ -24,7 +24,7 @@ namespace CYTARIX.Data.User
         public short? AnalystLevelID { get; set; }
         public AnalystLevel AnalystLevel { get; set; }
 
-        public string ForgotPasswordCode { get; set; }
+        public new string ForgotPasswordCode { get => base.ForgotPasswordCode; set => base.ForgotPasswordCode = value; }
 
         [JsonEncrypt]
         public Guid? CreatedByID { get; set; }

@@ -174,11 +174,11 @@ namespace CYTARIX.Data.User
         /// </summary>
         public static explicit operator ClaimsPrincipal(AnonymousIdentity user)
         {
-            // A null Id gives an empty NameIdentifier value.
+            // A null Id, name or e-mail gives an empty claim value.
             var c = new List<Claim>
             {
                 new(ClaimTypes.NameIdentifier, user.Id.ToString()),
-                new(ClaimTypes.Name, user.UserName), new(ClaimTypes.Email, user.Email),
+                new(ClaimTypes.Name, user.UserName ?? string.Empty), new(ClaimTypes.Email, user.Email ?? string.Empty),
             };
             // Passing an authentication type makes Identity.IsAuthenticated true.
             var principal = new ClaimsPrincipal(new ClaimsIdentity(c, "Bearer"));

@@ -92,7 +92,7 @@ namespace CYTARIX.Data.User
                 }
 
                 // Every element must be a defined ContactMethod name, or Enum.Parse throws.
-                return ContactPriorityInternal.Split(',', StringSplitOptions.None)
+                return ContactPriorityInternal.Split(',', StringSplitOptions.RemoveEmptyEntries)
                     .Select(Enum.Parse<ContactMethod>).ToList();
             }
             // Assigning null clears the stored value; reading it back then yields an empty list.
@@ -122,7 +122,7 @@ namespace CYTARIX.Data.User
                     return new List<ContactStartEndTimes>();
                 }
 
-                return ContactTimesInternal.Split(',', StringSplitOptions.None)
+                return ContactTimesInternal.Split(',', StringSplitOptions.RemoveEmptyEntries)
                     .Select(cset => (ContactStartEndTimes)cset).ToList();
             }
             set => ContactTimesInternal = value == null ? null : string.Join(',', value.Select(v => (string)v));

@@ -21,9 +21,9 @@ public class CreateCustomerRequestModel : CYTARIX.Data.Web.User.CreateUserModelB
     [Required] public string PriceId { get; set; }
 
     /// <summary>
-    /// Non-nullable, so [Required] cannot catch an omitted value; it arrives as 0.
+    /// Nullable, so [Required] rejects an omitted value.
     /// </summary>
-    [Required] public short UpTo { get; set; }
+    [Required] public short? UpTo { get; set; }
 
     /// <summary>
     /// Defaults to USD when the client leaves it out.

@@ -24,7 +24,7 @@ public class IssueDetailsModel
     }
 
     [Required]
-    [MaxLength(2)]
+    [Range(0, 99)]
     public short ExpirationMonth
     {
         get;
@@ -32,7 +32,7 @@ public class IssueDetailsModel
     }
 
     [Required]
-    [MaxLength(4)]
+    [Range(0, 9999)]
     public short ExpirationYear
     {
         get;
