@@ -23,7 +23,7 @@ namespace CYTARIX.Data.Context
             b.Property(e => e.PhoneNumber).HasPhoneLength(20);
             b.ReqProperty(e => e.Email).HasEmailLength(150);
             b.ReqProperty(e => e.NormalizedEmail).HasEmailLength(150);
-            b.ReqProperty(e => e.ClientIPAddress).HasIPLength(15);
+            b.ReqProperty(e => e.ClientIPAddress).HasIPLength(64);
 
             b.ReqProperty(e => e.SecurityStamp).HasMaxLength(150);
             b.Property(e => e.PasswordHash).HasMaxLength(150);

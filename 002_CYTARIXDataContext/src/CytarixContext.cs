@@ -106,7 +106,7 @@ public partial class CytarixContext(DbContextOptions<CytarixContext> options) : 
         {
             // Every session must belong to exactly one API key. See the relationship below for
             // what this means when the key is deleted.
-            b.HasKey(e => e.ApiKeyID);
+            b.HasKey(e => e.ID);
             b.ReqProperty(e => e.ApiKeyID).IsRequired();
 
             b.DeletedDate();
@@ -275,9 +275,9 @@ public partial class CytarixContext(DbContextOptions<CytarixContext> options) : 
             b.Property(e => e.PhoneNumber).HasPhoneLength(20);
             b.ReqProperty(e => e.Email).HasEmailLength(150);
             b.ReqProperty(e => e.NormalizedEmail).HasEmailLength(150);
-            // Same 15-character ceiling as AnonymousIdentity.IPAddress, so both columns take the
-            // same values.
-            b.ReqProperty(e => e.ClientIPAddress).HasIPLength(15);
+            // Same 64-character ceiling as AnonymousIdentity.IPAddress, so both columns take the
+            // same values, IPv6 addresses included.
+            b.ReqProperty(e => e.ClientIPAddress).HasIPLength(64);
             b.ReqProperty(e => e.SecurityStamp).HasMaxLength(150);
             b.Property(e => e.PasswordHash).HasMaxLength(150);
             // The concurrency stamp is regenerated on each update. EF Core Identity compares it to

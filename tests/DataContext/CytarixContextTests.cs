@@ -1,5 +1,8 @@
+using CYTARIX.Data.Api;
 using CYTARIX.Data.Context;
+using CYTARIX.Data.Context.Design;
 using CYTARIX.Data.Context.Extensions;
+using CYTARIX.Data.Environments;
 using CYTARIX.Data.Core.Test;
 using CYTARIX.Data.Trace;
 using Microsoft.EntityFrameworkCore;
@@ -42,6 +45,33 @@ public class CytarixContextTests
 
         foreach (string table in new[] { "Identity", "Customer", "ApiKey", "TraceFile", "UserRole" })
             Assert.Contains($"CREATE TABLE [{table}]", script);
+        Assert.Contains("[Secret] nvarchar(70) NOT NULL DEFAULT (NEWID())", script);
+        Assert.Contains("[ClientIPAddress] nvarchar(64) NOT NULL", script);
+        Assert.Contains("CONSTRAINT [PK_ApiSession] PRIMARY KEY ([ID])", script);
+        Assert.Contains("CREATE UNIQUE INDEX [IX_TraceOwnershipChain_TraceFileID_Sequence] ON [TraceOwnershipChain] ([TraceFileID], [Sequence])", script);
+    }
+
+    [Fact]
+    public void ApiKeyKeepsManySessions()
+    {
+        using CytarixContext context = CreateContext(useInMemory: true);
+        Guid apiKeyID = Guid.NewGuid();
+
+        context.ApiSession.AddRange(new ApiSession { ApiKeyID = apiKeyID, Secret = "a" }, new ApiSession { ApiKeyID = apiKeyID, Secret = "b" });
+        context.SaveChanges();
+
+        Assert.Equal(2, context.ApiSession.Count(session => session.ApiKeyID == apiKeyID));
+    }
+
+    [Fact]
+    public void DesignTimeFactoryAndSeedNeedNoDatabase()
+    {
+        using CytarixContext context = new CytarixContextFactory().CreateDbContext(Array.Empty<string>());
+        Assert.NotNull(context.Model.FindEntityType(typeof(ApiKey)));
+
+        var modelBuilder = new ModelBuilder(Microsoft.EntityFrameworkCore.Metadata.Conventions.SqlServerConventionSetBuilder.Build());
+        modelBuilder.Seed(new Application { ID = Guid.NewGuid(), Name = "seeded" });
+        Assert.Single(modelBuilder.Entity<Application>().Metadata.GetSeedData());
     }
 
     [Fact]

@@ -12,10 +12,10 @@ namespace CYTARIX.Data.Context.Design
         public CytarixContext CreateDbContext(string[] args)
         {
             Console.WriteLine($"Arg count {args.Length}");
-            // When no argument begins with connection=, FirstOrDefault yields null and the Replace
-            // call throws.
+            // When no argument begins with connection=, the context is made without a connection
+            // string, which is enough for tools that do not reach the database.
             string connnectionString = args.FirstOrDefault(a => a.StartsWith("connection="))
-                .Replace("connection=", string.Empty);
+                ?.Replace("connection=", string.Empty);
             // Reports only whether a connection string arrived, so its value never reaches the
             // console.
             Console.WriteLine("Connection string " + (string.IsNullOrEmpty(connnectionString) ? "missing" : "received"));

@@ -26,8 +26,7 @@ namespace CYTARIX.Data.Context.Extensions
 #pragma warning disable EF1001 // Internal EF Core API usage.
                 builder.Property(b.Name).ValueGeneratedOnAdd();
 #pragma warning restore EF1001 // Internal EF Core API usage.
-            else
-                builder.HasData(data);
+            builder.HasData(data);
         }
     }
 }

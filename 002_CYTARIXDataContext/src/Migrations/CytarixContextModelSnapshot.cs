@@ -269,13 +269,11 @@ namespace CYTARIX.Data.Context.Migrations
 
                     b.HasIndex("AnalystID");
 
-                    // This unique index covers Sequence alone, not Sequence together with
-                    // TraceFileID. A Sequence value can appear only once across all trace files,
-                    // so numbering cannot restart at 1 for each file.
-                    b.HasIndex("Sequence")
-                        .IsUnique();
-
                     b.HasIndex("TraceFileID");
+
+                    // Unique per trace file, so numbering restarts at 1 for each file.
+                    b.HasIndex("TraceFileID", "Sequence")
+                        .IsUnique();
 
                     b.ToTable("TraceOwnershipChain");
                 });
@@ -319,14 +317,14 @@ namespace CYTARIX.Data.Context.Migrations
                         .IsRequired()
                         .HasColumnType("uniqueidentifier");
 
-                    // Required, at most 70 characters, and the model supplies a default when the
-                    // insert omits it.
+                    // Required, at most 70 characters, and the database generates one with NEWID()
+                    // when the insert omits it.
                     b.Property<string>("Secret")
                         .IsRequired()
                         .ValueGeneratedOnAdd()
                         .HasMaxLength(70)
                         .HasColumnType("nvarchar(70)")
-                        .HasDefaultValue("NEWID()");
+                        .HasDefaultValueSql("NEWID()");
 
                     b.HasKey("ID");
 
@@ -348,6 +346,11 @@ namespace CYTARIX.Data.Context.Migrations
             // existing row must be updated or deleted first.
             modelBuilder.Entity("CYTARIX.Data.Api.ApiSession", b =>
                 {
+                    b.Property<Guid?>("ID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("uniqueidentifier")
+                        .HasDefaultValueSql("NEWSEQUENTIALID()");
+
                     b.Property<Guid?>("ApiKeyID")
                         .HasColumnType("uniqueidentifier");
 
@@ -367,9 +370,9 @@ namespace CYTARIX.Data.Context.Migrations
                         .IsRequired()
                         .HasColumnType("nvarchar(max)");
 
-                    b.HasKey("ApiKeyID");
+                    b.HasKey("ID");
 
-                    // Non-unique index on the key column, limited to rows with a null DeletedDate.
+                    // Non-unique index on the API key column, limited to rows with a null DeletedDate.
                     b.HasIndex("ApiKeyID")
                         .HasFilter("DeletedDate Is Null");
 
@@ -495,8 +498,8 @@ namespace CYTARIX.Data.Context.Migrations
                         .HasMaxLength(150)
                         .HasColumnType("nvarchar(150)");
 
-                    // 64 characters, wider than the 15 allowed for ClientIPAddress on identities,
-                    // so textual IPv6 addresses fit here.
+                    // 64 characters, as for ClientIPAddress on identities, so textual IPv6
+                    // addresses fit here.
                     b.Property<string>("IpAddress")
                         .IsRequired()
                         .HasMaxLength(64)
@@ -4274,8 +4277,8 @@ namespace CYTARIX.Data.Context.Migrations
 
                     b.Property<string>("ClientIPAddress")
                         .IsRequired()
-                        .HasMaxLength(15)
-                        .HasColumnType("nvarchar(15)");
+                        .HasMaxLength(64)
+                        .HasColumnType("nvarchar(64)");
 
                     b.Property<string>("ConcurrencyStamp")
                         .IsRequired()

@@ -213,10 +213,10 @@ namespace CYTARIX.Data.Context.Migrations
 
                     b.HasIndex("AnalystID");
 
-                    b.HasIndex("Sequence")
-                        .IsUnique();
-
                     b.HasIndex("TraceFileID");
+
+                    b.HasIndex("TraceFileID", "Sequence")
+                        .IsUnique();
 
                     b.ToTable("TraceOwnershipChain");
                 });
@@ -261,7 +261,7 @@ namespace CYTARIX.Data.Context.Migrations
                         .ValueGeneratedOnAdd()
                         .HasMaxLength(70)
                         .HasColumnType("nvarchar(70)")
-                        .HasDefaultValue("NEWID()");
+                        .HasDefaultValueSql("NEWID()");
 
                     b.HasKey("ID");
 
@@ -277,6 +277,11 @@ namespace CYTARIX.Data.Context.Migrations
 
             modelBuilder.Entity("CYTARIX.Data.Api.ApiSession", b =>
                 {
+                    b.Property<Guid?>("ID")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("uniqueidentifier")
+                        .HasDefaultValueSql("NEWSEQUENTIALID()");
+
                     b.Property<Guid?>("ApiKeyID")
                         .HasColumnType("uniqueidentifier");
 
@@ -293,7 +298,7 @@ namespace CYTARIX.Data.Context.Migrations
                         .IsRequired()
                         .HasColumnType("nvarchar(max)");
 
-                    b.HasKey("ApiKeyID");
+                    b.HasKey("ID");
 
                     b.HasIndex("ApiKeyID")
                         .HasFilter("DeletedDate Is Null");
@@ -4048,8 +4053,8 @@ namespace CYTARIX.Data.Context.Migrations
 
                     b.Property<string>("ClientIPAddress")
                         .IsRequired()
-                        .HasMaxLength(15)
-                        .HasColumnType("nvarchar(15)");
+                        .HasMaxLength(64)
+                        .HasColumnType("nvarchar(64)");
 
                     b.Property<string>("ConcurrencyStamp")
                         .IsRequired()

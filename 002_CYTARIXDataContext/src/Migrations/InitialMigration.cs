@@ -333,7 +333,7 @@ namespace CYTARIX.Data.Context.Migrations
                     CreatedDate = table.Column<DateTime>(type: "datetime2", nullable: false, defaultValueSql: "GETUTCDATE()"),
                     DeletedByID = table.Column<Guid>(type: "uniqueidentifier", nullable: true),
                     DeletedDate = table.Column<DateTime>(type: "datetime2", nullable: true),
-                    Secret = table.Column<string>(type: "nvarchar(70)", maxLength: 70, nullable: false, defaultValue: "NEWID()")
+                    Secret = table.Column<string>(type: "nvarchar(70)", maxLength: 70, nullable: false, defaultValueSql: "NEWID()")
                 },
                 constraints: table =>
                 {
@@ -344,6 +344,7 @@ namespace CYTARIX.Data.Context.Migrations
                 name: "ApiSession",
                 columns: table => new
                 {
+                    ID = table.Column<Guid>(type: "uniqueidentifier", nullable: false, defaultValueSql: "NEWSEQUENTIALID()"),
                     ApiKeyID = table.Column<Guid>(type: "uniqueidentifier", nullable: false),
                     DeletedDate = table.Column<DateTime>(type: "datetime2", nullable: true),
                     Iterations = table.Column<int>(type: "int", nullable: false),
@@ -352,7 +353,7 @@ namespace CYTARIX.Data.Context.Migrations
                 },
                 constraints: table =>
                 {
-                    table.PrimaryKey("PK_ApiSession", x => x.ApiKeyID);
+                    table.PrimaryKey("PK_ApiSession", x => x.ID);
                     table.ForeignKey(
                         name: "FK_ApiSession_ApiKey_ApiKeyID",
                         column: x => x.ApiKeyID,
@@ -597,7 +598,7 @@ namespace CYTARIX.Data.Context.Migrations
                 {
                     Id = table.Column<Guid>(type: "uniqueidentifier", nullable: false),
                     AccessFailedCount = table.Column<int>(type: "int", nullable: false),
-                    ClientIPAddress = table.Column<string>(type: "nvarchar(15)", maxLength: 15, nullable: false),
+                    ClientIPAddress = table.Column<string>(type: "nvarchar(64)", maxLength: 64, nullable: false),
                     ConcurrencyStamp = table.Column<string>(type: "nvarchar(75)", maxLength: 75, nullable: false),
                     CreatedDate = table.Column<DateTime>(type: "datetime2", nullable: false, defaultValueSql: "GETUTCDATE()"),
                     DeletedByID = table.Column<Guid>(type: "uniqueidentifier", nullable: true),
@@ -1744,9 +1745,9 @@ namespace CYTARIX.Data.Context.Migrations
                 column: "AnalystID");
 
             migrationBuilder.CreateIndex(
-                name: "IX_TraceOwnershipChain_Sequence",
+                name: "IX_TraceOwnershipChain_TraceFileID_Sequence",
                 table: "TraceOwnershipChain",
-                column: "Sequence",
+                columns: new[] { "TraceFileID", "Sequence" },
                 unique: true);
 
             migrationBuilder.CreateIndex(

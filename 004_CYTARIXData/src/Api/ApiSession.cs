@@ -1,16 +1,21 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using CYTARIX.Data.Base;
 using CYTARIX.Data.Base.Attributes;
 
 namespace CYTARIX.Data.Api;
 
 /// <summary>
-/// The hashed session secret of an API key, keyed by that key; a DeletedDate ends it.
+/// One hashed session secret of an API key, which may have many; a DeletedDate ends it.
 /// </summary>
-public class ApiSession : IDeletedDate
+public class ApiSession : IEntityID, IDeletedDate
 {
     [Key]
+    [DatabaseGenerated(DatabaseGeneratedOption.Identity)]
+    [JsonEncrypt]
+    public Guid? ID { get; set; }
+
     [JsonEncrypt]
     public Guid? ApiKeyID { get; set; }
     public ApiKey ApiKey { get; set; }

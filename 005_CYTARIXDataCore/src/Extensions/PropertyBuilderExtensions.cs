@@ -79,7 +79,7 @@ public static class PropertyBuilderExtensions
     /// <param name="builder">Model Builder</param>
     /// <param name="maxLength">max length of a field</param>
     /// <returns>Entity Type Builder</returns>
-    public static PropertyBuilder HasIPLength(this PropertyBuilder builder, int maxLength = 15)
+    public static PropertyBuilder HasIPLength(this PropertyBuilder builder, int maxLength = 64)
     {        
         return builder.HasMaxLength(maxLength);
     }
