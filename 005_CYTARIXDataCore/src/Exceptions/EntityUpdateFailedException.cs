@@ -49,14 +49,15 @@ namespace CYTARIX.Data.Core.Exceptions
             this.EntityID = model.GetID();
         }
 
-#pragma warning disable SYSLIB0051
+#pragma warning disable SYSLIB0051, CS0672
         /// <summary>
-        /// The properties are not yet populated from info when checked, so this constructor throws
-        /// ArgumentNullException("EntityTypeName") unless a subclass has set them.
+        /// The properties are read back from info, where GetObjectData writes them.
         /// </summary>
         protected EntityUpdateFailedException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            this.EntityTypeName = info.GetString(nameof(EntityTypeName));
+            this.EntityID = info.GetString(nameof(EntityID));
             if (string.IsNullOrWhiteSpace(this.EntityTypeName))
             {
                 throw new ArgumentNullException("EntityTypeName");
@@ -67,7 +68,14 @@ namespace CYTARIX.Data.Core.Exceptions
                 throw new ArgumentNullException("EntityID");
             }
         }
-#pragma warning restore SYSLIB0051
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue(nameof(EntityTypeName), EntityTypeName);
+            info.AddValue(nameof(EntityID), EntityID);
+        }
+#pragma warning restore SYSLIB0051, CS0672
 
         /// <summary>
         /// Example: "Error updating entity Order with entity ID 42.".
