@@ -33,7 +33,7 @@ public class ServiceStartTests
         Assert.Equal("Argument ParameterName1 is required.", JObject.Parse(await argumentNull.Content.ReadAsStringAsync())["detail"]!.ToString());
 
         var task = await client.GetAsync("/Error/TaskException");
-        Assert.Equal(400, (int)task.StatusCode);
+        Assert.Equal(500, (int)task.StatusCode);
         Assert.Equal("System.InvalidCastException", JObject.Parse(await task.Content.ReadAsStringAsync())["type"]!.ToString());
 
         // A bearer token that JwtTokenService makes is accepted by the service's authentication.

@@ -1,12 +1,16 @@
 using System.Security;
 using System.Text.Json;
 using CYTARIX.Api.Core.Exceptions;
+using CYTARIX.Api.Core.Extensions;
 using CYTARIX.Api.Core.Middleware;
 using CYTARIX.Core.Exceptions;
+using CYTARIX.Data.Core;
 using EntityFramework.Exceptions.Common;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
 namespace CYTARIX.Tests.ApiCore;
@@ -19,6 +23,7 @@ public class ExceptionResponseTests
         { new ApiException("no handler"), 500, "Exception handler not found." },
         { new SecurityException("denied"), 401, "Security exception." },
         { new UniqueConstraintException("duplicate"), 500, "Unique constraint exception." },
+        { new TimeoutException("slow"), 500, "Non-handled error." },
     };
 
     [Theory, MemberData(nameof(Cases))]
@@ -38,5 +43,36 @@ public class ExceptionResponseTests
         var problem = JsonDocument.Parse(((MemoryStream)context.Response.Body).ToArray()).RootElement;
         Assert.Equal(status, problem.GetProperty("status").GetInt32());
         Assert.Equal(detail, problem.GetProperty("detail").GetString());
+    }
+
+    [Theory, MemberData(nameof(Cases))]
+    public async Task OlderHandlerGivesTheSameStatus(Exception exception, int status, string _)
+    {
+        var context = new DefaultHttpContext();
+        context.Response.Body = new MemoryStream();
+
+        await new PlainHandler().InvokeAsync(context, _ => throw exception);
+
+        Assert.Equal(status, context.Response.StatusCode);
+    }
+
+    [Fact]
+    public void UnmatchedExceptionIsLogged()
+    {
+        var logger = new ListLogger();
+        new TimeoutException("slow").GetProblemDetails(logger);
+        Assert.Equal(["slow"], logger);
+    }
+
+    private class PlainHandler() : ExceptionHandlerMiddleware(NullLogger<ExceptionHandlerMiddleware>.Instance)
+    {
+        public override bool HandleCustomException(HttpContext context, Exception e, ErrorModel result, ref int statusCode) => false;
+    }
+
+    private class ListLogger : List<string>, ILogger
+    {
+        public IDisposable BeginScope<TState>(TState state) => null;
+        public bool IsEnabled(LogLevel logLevel) => true;
+        public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter) => Add(formatter(state, exception));
     }
 }

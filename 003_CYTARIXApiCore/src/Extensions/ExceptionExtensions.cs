@@ -318,9 +318,11 @@ namespace CYTARIX.Api.Core.Extensions
             }
 
             // All other exceptions
+            if (logger != null)
+                logger.LogError(e, e.Message);
             return new ProblemDetails()
             {
-                Status = 400,
+                Status = 500,
                 Title = "Non-handled error",
                 Detail = "Non-handled error.",
                 Type = e.GetType().ToString()

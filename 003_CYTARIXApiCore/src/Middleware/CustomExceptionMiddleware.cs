@@ -40,6 +40,12 @@ namespace CYTARIX.Api.Core.Middleware
             catch (Exception ex)
             {
                 _logger.LogError(ex, "An unhandled exception occurred");
+                // Once the response has started its status and headers are sent, so the exception
+                // is rethrown instead of written over a partial reply.
+                if (context.Response.HasStarted)
+                {
+                    throw;
+                }
                 var problemDetails = ex.GetProblemDetails();
                 // The status comes from the problem details built for the exception; 500 is used
                 // when it does not set one.

@@ -174,10 +174,11 @@ namespace CYTARIX.Api.Core.Middleware
 
 					#endregion
 
-					// Without the attribute the status code stays 0 and no error message is set.
+					// Without the attribute the status code is 500 and no error message is set.
 					if (handlerResponse == null)
 					{
 						_logger.LogError($"ExceptionHandlerResponseAttribute has not been defined for exception type {exceptionType.Name}");
+						statusCode = 500;
 					}
 					else
 					{
@@ -276,12 +277,11 @@ namespace CYTARIX.Api.Core.Middleware
 				{
 					result.ErrorMessage = "Non-handled error.";
 					_logger.LogError(e, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = 500;
 				}
 			}
 
-			// statusCode is 0 when an ApiException has no attribute and when the custom handler
-			// returns true without setting it.
+			// statusCode is 0 when the custom handler returns true without setting it.
 			context.Response.StatusCode = statusCode;
 			context.Response.ContentType = "application/json";
 
