@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security;
 using System.Text.Json;
 using CYTARIX.Api.Core.Exceptions;
@@ -11,6 +13,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
+using Stripe;
 using Xunit;
 
 namespace CYTARIX.Tests.ApiCore;
@@ -62,6 +65,18 @@ public class ExceptionResponseTests
         var logger = new ListLogger();
         new TimeoutException("slow").GetProblemDetails(logger);
         Assert.Equal(["slow"], logger);
+    }
+
+    [Fact]
+    public void StripeExceptionPassesThroughSerializationConstructor()
+    {
+#pragma warning disable SYSLIB0050, SYSLIB0051
+        var info = new SerializationInfo(typeof(StripeUpdateFailedException<Customer>), new FormatterConverter());
+        new StripeUpdateFailedException<Customer>("cus_1").GetObjectData(info, default);
+#pragma warning restore SYSLIB0050, SYSLIB0051
+        var copy = (StripeUpdateFailedException<Customer>)Activator.CreateInstance(typeof(StripeUpdateFailedException<Customer>),
+            BindingFlags.Instance | BindingFlags.NonPublic, null, [info, default(StreamingContext)], null);
+        Assert.Equal(typeof(Customer), copy.EntityType);
     }
 
     private class PlainHandler() : ExceptionHandlerMiddleware(NullLogger<ExceptionHandlerMiddleware>.Instance)

@@ -31,14 +31,22 @@ public class ForgotPasswordException : ApiException
     }
 
     /// <summary>
-    /// UserID is readonly and never read from info, so at this point it still has no value and this
-    /// constructor always throws.
+    /// UserID is read back from info, where GetObjectData writes it.
     /// </summary>
     protected ForgotPasswordException(SerializationInfo info, StreamingContext context)  : base(info, context)
     {
+        UserID = (Guid?)info.GetValue(nameof(UserID), typeof(Guid?));
         if(!UserID.HasValue)
         {
             throw new ArgumentNullException(nameof(UserID));
         }
     }
+
+#pragma warning disable SYSLIB0051, CS0672
+    public override void GetObjectData(SerializationInfo info, StreamingContext context)
+    {
+        base.GetObjectData(info, context);
+        info.AddValue(nameof(UserID), UserID, typeof(Guid?));
+    }
+#pragma warning restore SYSLIB0051, CS0672
 }

@@ -131,10 +131,25 @@ public class ForgotPasswordResetException : ApiException
     /// <param name="context">Streaming Context</param>
     protected ForgotPasswordResetException(SerializationInfo info, StreamingContext context) : base(info, context)
     {
-        // UserID is never restored from info, so this check always throws on deserialization.
-        if (!UserID.HasValue)
+        // UserID and Email are read back from info, where GetObjectData writes them; one of the
+        // two is set, depending on the constructor the exception was made with.
+        UserID = (Guid?)info.GetValue(nameof(UserID), typeof(Guid?));
+        Email = info.GetString(nameof(Email));
+        if (!UserID.HasValue && Email == null)
         {
             throw new ArgumentNullException(nameof(UserID));
         }
     }
+
+#pragma warning disable SYSLIB0051, CS0672
+    /// <summary>
+    /// Writes UserID and Email for the serialization constructor.
+    /// </summary>
+    public override void GetObjectData(SerializationInfo info, StreamingContext context)
+    {
+        base.GetObjectData(info, context);
+        info.AddValue(nameof(UserID), UserID, typeof(Guid?));
+        info.AddValue(nameof(Email), Email);
+    }
+#pragma warning restore SYSLIB0051, CS0672
 }

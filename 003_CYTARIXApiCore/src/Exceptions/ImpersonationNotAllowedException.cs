@@ -31,10 +31,12 @@ public class ImpersonationNotAllowedException : ApiException
     }
 
     /// <summary>
-    /// Neither ID is restored from info, so this constructor always throws.
+    /// Both IDs are read back from info, where GetObjectData writes them.
     /// </summary>
     protected ImpersonationNotAllowedException(SerializationInfo info, StreamingContext context) : base(info, context)
     {
+        UserID = (Guid?)info.GetValue(nameof(UserID), typeof(Guid?));
+        CustomerID = (Guid?)info.GetValue(nameof(CustomerID), typeof(Guid?));
         if (!UserID.HasValue)
         {
             throw new ArgumentNullException(nameof(UserID));
@@ -44,4 +46,13 @@ public class ImpersonationNotAllowedException : ApiException
             throw new ArgumentNullException(nameof(CustomerID));
         }
     }
+
+#pragma warning disable SYSLIB0051, CS0672
+    public override void GetObjectData(SerializationInfo info, StreamingContext context)
+    {
+        base.GetObjectData(info, context);
+        info.AddValue(nameof(UserID), UserID, typeof(Guid?));
+        info.AddValue(nameof(CustomerID), CustomerID, typeof(Guid?));
+    }
+#pragma warning restore SYSLIB0051, CS0672
 }

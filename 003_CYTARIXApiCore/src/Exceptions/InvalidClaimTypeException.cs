@@ -12,7 +12,7 @@ namespace CYTARIX.Api.Core.Exceptions;
 public class InvalidClaimTypeException : ApiException
 {
     /// <summary>
-    /// Set only by the public constructors.
+    /// Set by the constructors; the serialization constructor reads it from info.
     /// </summary>
     public readonly string ClaimType;
     public static string DefaultMessage = "Invalid ClaimType {0}.";
@@ -26,13 +26,21 @@ public class InvalidClaimTypeException : ApiException
         ClaimType = claimType;
     }
     /// <summary>
-    /// ClaimType is never read from info, so this constructor always throws.
+    /// ClaimType is read back from info, where GetObjectData writes it.
     /// </summary>
     protected InvalidClaimTypeException(SerializationInfo info, StreamingContext context) : base(info, context)
     {
+        ClaimType = info.GetString(nameof(ClaimType));
         if (ClaimType == null)
         {
             throw new ArgumentNullException(nameof(ClaimType));
         }
     }
+#pragma warning disable SYSLIB0051, CS0672
+    public override void GetObjectData(SerializationInfo info, StreamingContext context)
+    {
+        base.GetObjectData(info, context);
+        info.AddValue(nameof(ClaimType), ClaimType);
+    }
+#pragma warning restore SYSLIB0051, CS0672
 }

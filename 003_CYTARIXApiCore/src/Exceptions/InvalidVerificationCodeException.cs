@@ -33,13 +33,22 @@ public class InvalidVerificationCodeException : ApiException
     }
 
     /// <summary>
-    /// VerificationType is never read from info, so this constructor always throws.
+    /// VerificationType is read back from info, where GetObjectData writes it.
     /// </summary>
     protected InvalidVerificationCodeException(SerializationInfo info, StreamingContext context) : base(info, context)
     {
+        VerificationType = (ContactMethod?)info.GetValue(nameof(VerificationType), typeof(ContactMethod?));
         if(!VerificationType.HasValue)
         {
             throw new ArgumentNullException(nameof(VerificationType));
         }
     }
+
+#pragma warning disable SYSLIB0051, CS0672
+    public override void GetObjectData(SerializationInfo info, StreamingContext context)
+    {
+        base.GetObjectData(info, context);
+        info.AddValue(nameof(VerificationType), VerificationType, typeof(ContactMethod?));
+    }
+#pragma warning restore SYSLIB0051, CS0672
 }

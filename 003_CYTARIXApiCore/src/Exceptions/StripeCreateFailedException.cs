@@ -58,6 +58,7 @@ public class StripeCreateFailedException<TEntity> : StripeOperationException
     /// <summary /> 
     protected StripeCreateFailedException(SerializationInfo info, StreamingContext context) : base(info, context)
     {
+        this.EntityType = typeof(TEntity);
         if (this.EntityType == null)
         {
             throw new ArgumentNullException(nameof(EntityType));
