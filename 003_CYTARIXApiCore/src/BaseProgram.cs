@@ -16,9 +16,9 @@ namespace CYTARIX.Api.Core
         public static string Namespace;
         /// <summary>
         /// Keeps the last two namespace segments, e.g. "A.B.Api.Orders" gives "Api.Orders"; a
-        /// namespace with exactly one dot is returned whole.
+        /// namespace with one dot or none is returned whole.
         /// </summary>
-        public static string AppName => Namespace?.Substring(Namespace.LastIndexOf('.', Namespace.LastIndexOf('.') - 1) + 1);
+        public static string AppName => Namespace?.Substring(Namespace.LastIndexOf('.', Math.Max(Namespace.LastIndexOf('.') - 1, 0)) + 1);
 
         public static int Main<TStartup>(string[] args) where TStartup : class
         {

@@ -16,7 +16,7 @@ public class StripeDeleteFailedException<TEntity> : StripeUpdateFailedException<
     /// <summary>
     /// Default exception message to use for all exceptions created with this base class.
     /// </summary>
-    public static string DefaultMessage = $"Error updating stripe entity {typeof(TEntity).Name} with ID {{0}}.";
+    public static string DefaultMessage = $"Error deleting stripe entity {typeof(TEntity).Name} with ID {{0}}.";
 
     /// <summary>
     /// Create an exception in an application.
@@ -27,6 +27,12 @@ public class StripeDeleteFailedException<TEntity> : StripeUpdateFailedException<
 
     /// <summary /> 
     public StripeDeleteFailedException(string entityID) : base(entityID) { }
+
+    /// <summary>
+    /// The base constructors format the update text, so the message is built from this class's
+    /// DefaultMessage instead.
+    /// </summary>
+    public override string Message => string.Format(DefaultMessage, EntityID);
 
     /// <summary /> 
     protected StripeDeleteFailedException(SerializationInfo info, StreamingContext context) : base(info, context) { }

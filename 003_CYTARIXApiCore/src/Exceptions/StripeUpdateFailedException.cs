@@ -40,8 +40,8 @@ public class StripeUpdateFailedException<TEntity> : StripeCreateFailedException<
     /// <summary /> 
     public StripeUpdateFailedException(string entityID) : base(string.Format(DefaultMessage, entityID))
     {
-        // The delete exception calls these constructors, so its message is formatted here with the
-        // update text. A null entityID leaves the ID part empty.
+        // The delete exception calls these constructors too and replaces the message with its own
+        // text. A null entityID leaves the ID part empty.
         this.EntityID = entityID;
     }
 
