@@ -1,7 +1,9 @@
 using Xunit;
+using System.Globalization;
 using CYTARIX.Client;
 using CYTARIX.Client.Controllers;
 using CYTARIX.Client.Extensions;
+using CYTARIX.Client.Model.Analysis;
 using CYTARIX.Client.Model.Customers;
 using CYTARIX.Client.Model.Incidents;
 using CYTARIX.Client.Model.User;
@@ -40,6 +42,18 @@ public class ClientTests
         Assert.True(report.Entity.IsPartialReport);
         Assert.Equal("a1", report.Entity.Analysis.Single().AnalystID);
         Assert.Equal(7, report.TotalReads);
+    }
+
+    [Fact]
+    public void AnalysisReport_is_partial_while_an_analysis_is_missing_or_unfinished()
+    {
+        TraceAnalysis Ended(int sequence) => new() { ID = "x1", AnalystID = "a1", EndTime = DateTime.UtcNow,
+            AnalysisPhase = new CYTARIX.Data.Analysis.AnalysisPhase { Sequence = sequence }, Analyst = new AnalystIdentity { Name = "Ann" } };
+        var done = new AnalysisReport(new List<TraceAnalysis> { Ended(1), Ended(2) }, 2);
+        Assert.False(done.IsPartialReport);
+        Assert.Equal((true, "a1", "Ann"), (done.Analysis[0].IsComplete, done.Analysis[0].AnalystID, done.Analysis[0].Analyst));
+        Assert.True(new AnalysisReport(new List<TraceAnalysis> { null, Ended(2) }, 2).IsPartialReport);
+        Assert.True(new AnalysisReport(new List<TraceAnalysis> { Ended(2), new TraceAnalysis() }, 2).IsPartialReport);
     }
 
     [Fact]

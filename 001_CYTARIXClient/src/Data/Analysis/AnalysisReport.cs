@@ -20,10 +20,10 @@ namespace CYTARIX.Client.Data.Analysis
 
         public AnalysisReport(List<TraceAnalysis> analyses, Int32 maxAnalysisSequence)
         {
-            // The report is partial if any analysis has an EndTime, or if no analysis has reached
-            // the phase whose Sequence equals maxAnalysisSequence. A null entry or a null phase
-            // counts as not reaching it.
-            this.IsPartialReport = analyses.Any(a => a.EndTime.HasValue) || !analyses.Any(a => a?.AnalysisPhase?.Sequence == maxAnalysisSequence);
+            // The report is partial if any analysis is null or has no EndTime yet, or if no analysis
+            // has reached the phase whose Sequence equals maxAnalysisSequence. A null entry or a
+            // null phase counts as not reaching it.
+            this.IsPartialReport = analyses.Any(a => a?.EndTime == null) || !analyses.Any(a => a?.AnalysisPhase?.Sequence == maxAnalysisSequence);
 
             this.Analysis = analyses.Select(a => new Analysis(a)).ToList();
         }
@@ -44,10 +44,10 @@ namespace CYTARIX.Client.Data.Analysis
         public DateTime? EndTime { get; set; }
 
         /// <summary>
-        /// This is true exactly when EndTime has no value, so it is the inverse of what a set
-        /// EndTime implies.
+        /// This is true exactly when EndTime has a value, as EndTime stays null until the analysis
+        /// is done.
         /// </summary>
-        public Boolean IsComplete => !this.EndTime.HasValue;
+        public Boolean IsComplete => this.EndTime.HasValue;
 
         public String AnalysisPhase { get; set; }
 
@@ -55,9 +55,8 @@ namespace CYTARIX.Client.Data.Analysis
 
         public Analysis(TraceAnalysis analysis)
         {
-            // This holds the analysis ID, not the analyst's key, and it is null when the analysis
-            // is null.
-            this.AnalystID = analysis?.ID;
+            // This holds the analyst's key, and it is null when the analysis is null.
+            this.AnalystID = analysis?.AnalystID;
 
             this.AnalysisPhase = "Undefined";
             this.ResultHtml = "Missing";
@@ -66,6 +65,7 @@ namespace CYTARIX.Client.Data.Analysis
             {
                 this.StartTime = analysis.StartTime;
                 this.EndTime = analysis.EndTime;
+                this.Analyst = analysis.Analyst?.Name;
 
                 if (analysis.AnalysisPhase != null)
                 {

@@ -16,7 +16,7 @@ namespace CYTARIX.Client.Model.Analysis
 
         public DateTime? EndTime { get; set; }
 
-        public bool IsComplete => !EndTime.HasValue;
+        public bool IsComplete => EndTime.HasValue;
 
         public string AnalysisPhase { get; set; }
 
@@ -28,7 +28,7 @@ namespace CYTARIX.Client.Model.Analysis
         /// </summary>
         public Analysis(TraceAnalysis analysis)
         {
-            AnalystID = analysis?.ID;
+            AnalystID = analysis?.AnalystID;
             AnalysisPhase = "Undefined";
             ResultHtml = "Missing";
 
@@ -36,6 +36,7 @@ namespace CYTARIX.Client.Model.Analysis
             {
                 StartTime = analysis.StartTime;
                 EndTime = analysis.EndTime;
+                Analyst = analysis.Analyst?.Name;
 
                 if (analysis.AnalysisPhase != null)
                 {

@@ -16,9 +16,9 @@ namespace CYTARIX.Client.Model.Analysis
 		/// </summary>
 		public AnalysisReport(List<TraceAnalysis> analyses, int maxAnalysisSequence)
 		{
-			// True when any entry has an EndTime, or when no entry reaches the given sequence,
-			// including for an empty list.
-			IsPartialReport = analyses.Any(a => a.EndTime.HasValue) || !analyses.Any(a => a?.AnalysisPhase?.Sequence == maxAnalysisSequence);
+			// True when any entry is null or has no EndTime yet, or when no entry reaches the given
+			// sequence, including for an empty list.
+			IsPartialReport = analyses.Any(a => a?.EndTime == null) || !analyses.Any(a => a?.AnalysisPhase?.Sequence == maxAnalysisSequence);
 
             // Each entry, null included, is wrapped, so the count always matches the input.
             this.Analysis = analyses.Select(a => new Analysis(a)).ToList();
