@@ -22,6 +22,8 @@ public class ClientErrorTests
     [InlineData(405, null, "", false, typeof(ApiMethodNotAllowedException), "Method GET not allowed.")]
     [InlineData(500, null, "db down", false, typeof(InvalidServerErrorException), "had error db down.")]
     [InlineData(415, null, "xml", false, typeof(UnsupportMediaTypeException), "API response: xml")]
+    [InlineData(409, null, "[]", false, typeof(ApiClientException), "responded with 409 Conflict: []")]
+    [InlineData(503, null, "busy", false, typeof(ApiClientException), "responded with 503 ServiceUnavailable: busy")]
     [InlineData(200, null, "null", false, typeof(NullResponseException<List<CYTARIX.Data.Meta.State>>), "content not defined")]
     public async Task Http_errors_become_client_exceptions(int status, string reason, string body, bool withToken, Type expected, string message)
     {

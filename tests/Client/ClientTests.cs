@@ -188,7 +188,7 @@ public class ClientTests
     public async Task Traces_update_their_status()
     {
         var (trace, h) = await Call(c => c.Traces.UpdateTraceStatus(Token, "t1", TraceFileStatus.Uploaded), "{\"id\":\"t1\"}");
-        h.Sent("GET", "Traces/UpdateTraceStatus?traceID=t1&traceFileStatus=Uploaded");
+        h.Sent("PUT", "Traces/UpdateTraceStatus?traceID=t1&traceFileStatus=Uploaded");
         Assert.Equal("t1", trace.Entity.ID);
     }
 
@@ -207,5 +207,17 @@ public class ClientTests
         await c.Stripe.Card.Update(Token, "cus_1", new Stripe.Card { Name = "n" });
         h.Sent("PUT", "Card/Update?customerId=cus_1");
         Assert.Contains("\"name\":\"n\"", h.Body);
+    }
+
+    [Fact]
+    public async Task Billing_dates_are_sent_the_same_in_any_culture()
+    {
+        var (c, h) = Create();
+        h.Json = "[]";
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        await c.Stripe.Payment.List(Token, "cus_1", new DateTime(2024, 5, 1, 13, 0, 0));
+        h.Sent("GET", "PaymentIntent/List?customerId=cus_1&Created=05%2F01%2F2024+13%3A00%3A00");
+        await c.Stripe.Invoice.List(Token, greaterThan: new DateTime(2024, 5, 1));
+        h.Sent("GET", "Invoice/List?greaterThan=05%2F01%2F2024+00%3A00%3A00");
     }
 }

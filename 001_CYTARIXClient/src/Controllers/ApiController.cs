@@ -10,6 +10,7 @@ using Stripe;
 using System.IdentityModel.Tokens.Jwt;
 using System.Net;
 using System.Reflection;
+using System.Globalization;
 
 namespace CYTARIX.Client.Controllers;
 
@@ -511,8 +512,8 @@ public class ApiController
 
         }
 
-        // Status codes not listed above, for example 403 or 409 variants not matched, 502 and 503,
-        // fall through to the body parsing below. They are not turned into exceptions here.
+        // Other error status codes, for example 409, 502 and 503, are thrown below once the body
+        // is read, so they are never parsed as the expected entity.
         if (response.StatusCode == HttpStatusCode.InternalServerError)
         {
             var message = await response.Content.ReadAsStringAsync();
@@ -534,6 +535,11 @@ public class ApiController
         }
 
         var content = await response.Content.ReadAsStringAsync();
+        if (!response.IsSuccessStatusCode)
+        {
+            throw new ApiClientException($"Url {basePlusUrl} responded with {(int)response.StatusCode} {response.StatusCode}: {content}");
+        }
+
         var responseType = typeof(TGetResponse);
         // The list holds the exported types of the assembly that defines the runtime type of the
         // Assembly object, which is the core library, so types such as string and int match here.
@@ -646,14 +652,14 @@ public class ApiController
         }
 
         /// <summary>
-        /// Only non-null values are added. The value's ToString result is passed through the
+        /// Only non-null values are added. The value's invariant-culture text is passed through the
         /// encoding Create, so for example a DateTime with spaces or colons arrives encoded.
         /// </summary>
         public void Add<T>(string name, T? nullableValue) where T : struct
         {
             if (nullableValue.HasValue)
             {
-                base.Add(QueryStringValue.Create(name, nullableValue.Value.ToString()));
+                base.Add(QueryStringValue.Create(name, Convert.ToString(nullableValue.Value, CultureInfo.InvariantCulture)));
             }
         }
     }

@@ -5,6 +5,7 @@ using CYTARIX.Client.Registration;
 using Stripe;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -70,29 +71,29 @@ namespace CYTARIX.Client.Controllers
             if (subscription != null) listQueryStringParameters.Add(QueryStringValue.Create(nameof(subscription), subscription));
             if (dueDateExact != null)
             {
-                // Dates use DateTime.ToString() with the current culture's format, so the text the
-                // service receives depends on the machine's culture.
-                var value = dueDateExact.ToString();
+                // Dates use the invariant culture's format, so the text the service receives does
+                // not depend on the machine's culture.
+                var value = dueDateExact.Value.ToString(CultureInfo.InvariantCulture);
                 if (value != null) listQueryStringParameters.Add(QueryStringValue.Create(nameof(dueDateExact), value));
             }
             if (greaterThan != null)
             {
-                var value = greaterThan.ToString();
+                var value = greaterThan.Value.ToString(CultureInfo.InvariantCulture);
                 if (value != null) listQueryStringParameters.Add(QueryStringValue.Create(nameof(greaterThan), value));
             }
             if (greaterThanOrEqual != null)
             {
-                var value = greaterThanOrEqual.ToString();
+                var value = greaterThanOrEqual.Value.ToString(CultureInfo.InvariantCulture);
                 if (value != null) listQueryStringParameters.Add(QueryStringValue.Create(nameof(greaterThanOrEqual), value));
             }
             if (lessThan != null)
             {
-                var value = lessThan.ToString();
+                var value = lessThan.Value.ToString(CultureInfo.InvariantCulture);
                 if (value != null) listQueryStringParameters.Add(QueryStringValue.Create(nameof(lessThan), value));
             }
             if (lessThanOrEqual != null)
             {
-                var value = lessThanOrEqual.ToString();
+                var value = lessThanOrEqual.Value.ToString(CultureInfo.InvariantCulture);
                 if (value != null) listQueryStringParameters.Add(QueryStringValue.Create(nameof(lessThanOrEqual), value));
             }
 

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using CYTARIX.Client.Factories;
 using CYTARIX.Client.Registration;
 using Stripe;
+using System.Globalization;
 
 namespace CYTARIX.Client.Controllers
 {
@@ -47,9 +48,9 @@ namespace CYTARIX.Client.Controllers
 
             if (Created != null)
             {
-                // The query value is the date's default ToString form, so its format follows the
-                // current culture.
-                string? strVal = Created.ToString();
+                // The query value is the date's invariant-culture form, so it reads the same
+                // whatever the current culture.
+                string? strVal = Created.Value.ToString(CultureInfo.InvariantCulture);
                 if (strVal != null)
                 {
                     // The key sent is "Created" with a capital C, taken from the parameter name.

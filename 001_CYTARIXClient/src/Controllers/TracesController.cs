@@ -92,7 +92,7 @@ namespace CYTARIX.Client.Controllers
 
         public async Task<StatisticsContainer<TraceFile>> UpdateTraceStatus(string jwtToken, string traceID, TraceFileStatus traceFileStatus)
         {
-            StatisticsContainer<TraceFile> container = await GetResponseS<TraceFile>(nameof(UpdateTraceStatus), jwtToken, new[]
+            StatisticsContainer<TraceFile> container = await SendS<TraceFile>(HttpMethod.Put, nameof(UpdateTraceStatus), jwtToken: jwtToken, queryStrings: new[]
             {
                 QueryStringValue.Create(nameof(traceID), traceID.ToString()),
                 new QueryStringValue {Name = "traceFileStatus", Value = traceFileStatus.ToString()}
