@@ -1,7 +1,9 @@
 using Xunit;
+using System.Globalization;
 using CYTARIX.Client;
 using CYTARIX.Client.Controllers;
 using CYTARIX.Client.Extensions;
+using CYTARIX.Client.Model.Analysis;
 using CYTARIX.Client.Model.Customers;
 using CYTARIX.Client.Model.Incidents;
 using CYTARIX.Client.Model.User;
@@ -40,6 +42,18 @@ public class ClientTests
         Assert.True(report.Entity.IsPartialReport);
         Assert.Equal("a1", report.Entity.Analysis.Single().AnalystID);
         Assert.Equal(7, report.TotalReads);
+    }
+
+    [Fact]
+    public void AnalysisReport_is_partial_while_an_analysis_is_missing_or_unfinished()
+    {
+        TraceAnalysis Ended(int sequence) => new() { ID = "x1", AnalystID = "a1", EndTime = DateTime.UtcNow,
+            AnalysisPhase = new CYTARIX.Data.Analysis.AnalysisPhase { Sequence = sequence }, Analyst = new AnalystIdentity { Name = "Ann" } };
+        var done = new AnalysisReport(new List<TraceAnalysis> { Ended(1), Ended(2) }, 2);
+        Assert.False(done.IsPartialReport);
+        Assert.Equal((true, "a1", "Ann"), (done.Analysis[0].IsComplete, done.Analysis[0].AnalystID, done.Analysis[0].Analyst));
+        Assert.True(new AnalysisReport(new List<TraceAnalysis> { null, Ended(2) }, 2).IsPartialReport);
+        Assert.True(new AnalysisReport(new List<TraceAnalysis> { Ended(2), new TraceAnalysis() }, 2).IsPartialReport);
     }
 
     [Fact]
@@ -174,7 +188,7 @@ public class ClientTests
     public async Task Traces_update_their_status()
     {
         var (trace, h) = await Call(c => c.Traces.UpdateTraceStatus(Token, "t1", TraceFileStatus.Uploaded), "{\"id\":\"t1\"}");
-        h.Sent("GET", "Traces/UpdateTraceStatus?traceID=t1&traceFileStatus=Uploaded");
+        h.Sent("PUT", "Traces/UpdateTraceStatus?traceID=t1&traceFileStatus=Uploaded");
         Assert.Equal("t1", trace.Entity.ID);
     }
 
@@ -193,5 +207,17 @@ public class ClientTests
         await c.Stripe.Card.Update(Token, "cus_1", new Stripe.Card { Name = "n" });
         h.Sent("PUT", "Card/Update?customerId=cus_1");
         Assert.Contains("\"name\":\"n\"", h.Body);
+    }
+
+    [Fact]
+    public async Task Billing_dates_are_sent_the_same_in_any_culture()
+    {
+        var (c, h) = Create();
+        h.Json = "[]";
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        await c.Stripe.Payment.List(Token, "cus_1", new DateTime(2024, 5, 1, 13, 0, 0));
+        h.Sent("GET", "PaymentIntent/List?customerId=cus_1&Created=05%2F01%2F2024+13%3A00%3A00");
+        await c.Stripe.Invoice.List(Token, greaterThan: new DateTime(2024, 5, 1));
+        h.Sent("GET", "Invoice/List?greaterThan=05%2F01%2F2024+00%3A00%3A00");
     }
 }
