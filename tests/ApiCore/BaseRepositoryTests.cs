@@ -26,6 +26,10 @@ public class BaseRepositoryTests
         var apps = new[] { App("a"), App("b"), App("c") };
         await foreach (var _ in repository.AddAsync(apps)) { }
         Assert.All(apps, app => Assert.Equal((Ann.CustomerID, Ann.Id), (app.CustomerID, app.CreatedByID)));
+        var guest = new AnonymousIdentity { Name = "guest", UserName = "guest", NormalizedUserName = "GUEST", Email = "guest@company.example", NormalizedEmail = "GUEST@COMPANY.EXAMPLE", SecurityStamp = "s", ClientIPAddress = "127.0.0.1", CreatedDate = DateTime.UtcNow,
+            Claims = new List<ApplicationUserClaim> { new KeyValuePair<string, string>("tier", "free") } };
+        await repository.AddAsync(guest);
+        Assert.Equal(Ann.Id, Assert.Single(guest.Claims).CreatedByID);
 
         var found = await repository.FindByIdAsync<Application>(apps[0].ID.Value);
         found.Name = "d";
@@ -67,19 +71,5 @@ public class BaseRepositoryTests
         Assert.Null(await repository.FindByIdAsync<Application>(Guid.NewGuid()));
         Assert.Equal(0, await repository.DeleteAsync<Application>(Guid.NewGuid()));
         await Assert.ThrowsAsync<EntityCreateFailedException<Application>>(() => repository.UpdateAsync(new Application { ID = Guid.NewGuid() }));
-    }
-
-    [Fact]
-    public async Task RepositoryStampsChildrenInCollections()
-    {
-        using var services = ApiCoreServices.Build();
-        using var scope = services.CreateScope();
-        ApiCoreServices.SignIn(scope.ServiceProvider, Ann);
-        var repository = scope.ServiceProvider.GetRequiredService<IBaseRepository>();
-
-        var guest = new AnonymousIdentity { Name = "guest", UserName = "guest", NormalizedUserName = "GUEST", Email = "guest@company.example", NormalizedEmail = "GUEST@COMPANY.EXAMPLE", SecurityStamp = "s", ClientIPAddress = "127.0.0.1", CreatedDate = DateTime.UtcNow,
-            Claims = new List<ApplicationUserClaim> { new KeyValuePair<string, string>("tier", "free") } };
-        await repository.AddAsync(guest);
-        Assert.Equal(Ann.Id, Assert.Single(guest.Claims).CreatedByID);
     }
 }
