@@ -181,8 +181,7 @@ namespace CYTARIX.Data.User
                 new(ClaimTypes.Name, user.UserName ?? string.Empty), new(ClaimTypes.Email, user.Email ?? string.Empty),
             };
             // Passing an authentication type makes Identity.IsAuthenticated true.
-            var principal = new ClaimsPrincipal(new ClaimsIdentity(c, "Bearer"));
-            return principal;
+            return new ClaimsPrincipal(new ClaimsIdentity(c, "Bearer"));
 
         }
 

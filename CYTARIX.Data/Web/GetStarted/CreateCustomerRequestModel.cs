@@ -35,12 +35,10 @@ public class CreateCustomerRequestModel : CYTARIX.Data.Web.User.CreateUserModelB
     /// </summary>
     public static explicit operator CustomerCreateOptions(CreateCustomerRequestModel model)
     {
-        var result = new CustomerCreateOptions
+        return new CustomerCreateOptions
         {
             Name = model.Name,
             Email = model.Email
         };
-
-        return result;
     }
 }

@@ -8,15 +8,11 @@ public class CustomerModel
 {
     public static explicit operator CustomerCreateOptions(CustomerModel customerModel)
     {
-        var result = new CustomerCreateOptions();
-
-        return result;
+        return new CustomerCreateOptions();
     }
 
     public static explicit operator CustomerUpdateOptions(CustomerModel customerModel)
     {
-        var result = new CustomerUpdateOptions();
-
-        return result;
+        return new CustomerUpdateOptions();
     }
 }

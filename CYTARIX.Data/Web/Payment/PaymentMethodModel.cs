@@ -13,15 +13,11 @@ public class PaymentMethodModel
 
     public static explicit operator PaymentMethodCreateOptions(PaymentMethodModel paymentMethodModel)
     {
-        var result = new PaymentMethodCreateOptions();
-
-        return result;
+        return new PaymentMethodCreateOptions();
     }
 
     public static explicit operator PaymentMethodUpdateOptions(PaymentMethodModel paymentModel)
     {
-        var result = new PaymentMethodUpdateOptions();
-
-        return result;
+        return new PaymentMethodUpdateOptions();
     }
 }

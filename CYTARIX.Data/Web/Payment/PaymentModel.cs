@@ -13,15 +13,11 @@ public class PaymentModel
 
     public static explicit operator PaymentIntentCreateOptions(PaymentModel paymentModel)
     {
-        var result = new PaymentIntentCreateOptions();
-
-        return result;
+        return new PaymentIntentCreateOptions();
     }
 
     public static explicit operator PaymentIntentUpdateOptions(PaymentModel paymentModel)
     {
-        var result = new PaymentIntentUpdateOptions();
-
-        return result;
+        return new PaymentIntentUpdateOptions();
     }
 }

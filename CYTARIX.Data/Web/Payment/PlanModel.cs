@@ -8,15 +8,11 @@ public class PlanModel
 {
     public static explicit operator PlanCreateOptions(PlanModel planModel)
     {
-        var result = new PlanCreateOptions();
-
-        return result;
+        return new PlanCreateOptions();
     }
 
     public static explicit operator PlanUpdateOptions(PlanModel planModel)
     {
-        var result = new PlanUpdateOptions();
-
-        return result;
+        return new PlanUpdateOptions();
     }
 }

@@ -13,15 +13,11 @@ public class ProductModel
 
     public static explicit operator ProductCreateOptions(ProductModel productModel)
     {
-        var result = new ProductCreateOptions();
-
-        return result;
+        return new ProductCreateOptions();
     }
 
     public static explicit operator ProductUpdateOptions(ProductModel productModel)
     {
-        var result = new ProductUpdateOptions();
-
-        return result;
+        return new ProductUpdateOptions();
     }
 }
