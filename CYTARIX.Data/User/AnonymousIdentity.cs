@@ -153,18 +153,18 @@ namespace CYTARIX.Data.User
         /// <summary>
         /// Explicit conversion from <see cref="ClaimsPrincipal"/> to <see cref="AnonymousIdentity"/>
         /// </summary>
-        /// <param name="claim"></param>
-        public static explicit operator AnonymousIdentity(ClaimsPrincipal claim)
+        /// <param name="principal"></param>
+        public static explicit operator AnonymousIdentity(ClaimsPrincipal principal)
         {
             // A missing or unparsable NameIdentifier leaves id as Guid.Empty, which becomes a null
             // Id below.
-            Guid.TryParse(claim.Claims.FirstOrDefault(c => c.Type == ClaimTypes.NameIdentifier)?.Value,
+            Guid.TryParse(principal.Claims.FirstOrDefault(c => c.Type == ClaimTypes.NameIdentifier)?.Value,
                 out var id);
             return new AnonymousIdentity
             {
                 Id = id == Guid.Empty ? null : id,
-                UserName = claim.Identity?.Name,
-                Email = claim.Claims.FirstOrDefault(c => c.Type == ClaimTypes.Email)?.Value
+                UserName = principal.Identity?.Name,
+                Email = principal.Claims.FirstOrDefault(c => c.Type == ClaimTypes.Email)?.Value
             };
         }
 

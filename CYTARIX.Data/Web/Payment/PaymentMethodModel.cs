@@ -16,7 +16,7 @@ public class PaymentMethodModel
         return new PaymentMethodCreateOptions();
     }
 
-    public static explicit operator PaymentMethodUpdateOptions(PaymentMethodModel paymentModel)
+    public static explicit operator PaymentMethodUpdateOptions(PaymentMethodModel paymentMethodModel)
     {
         return new PaymentMethodUpdateOptions();
     }
