@@ -19,5 +19,5 @@ public class LoginResponseModelBase
     /// Null on success or on a blank message. Otherwise it is a one-element array holding Message.
     /// </summary>
     public string[] Errors =>
-        Status == LoginStatus.Success || string.IsNullOrWhiteSpace(Message) ? null : new[] { Message }.ToArray();
+        Status == LoginStatus.Success || string.IsNullOrWhiteSpace(Message) ? null : new[] { Message };
 }
