@@ -53,14 +53,14 @@ public static class EntityTypeBuilderExtensions
     public static void Id<T>(this EntityTypeBuilder<T> builder) where T : class, IEntityLowerID
     {
         builder.HasKey(e => (object?)e.Id);
-        var builder2 = builder.Property(e => e.Id)
+        var propertyBuilder = builder.Property(e => e.Id)
             .ValueGeneratedOnAdd()
             ;
 
         // Only a Guid? key gets the sequential GUID default.
-        if (builder2.Metadata.ClrType == NullableGuid)
+        if (propertyBuilder.Metadata.ClrType == NullableGuid)
         {
-			builder2.HasDefaultValueSql("NEWSEQUENTIALID()")
+			propertyBuilder.HasDefaultValueSql("NEWSEQUENTIALID()")
             ;
         }
     }
@@ -97,13 +97,13 @@ public static class EntityTypeBuilderExtensions
     {
         // The property is found by the name "Name" instead of by an expression, so the entity must
         // have a string member with exactly that name or EF adds a shadow property.
-        var builder2 = builder.Property(typeof(string), "Name")
+        var propertyBuilder = builder.Property(typeof(string), "Name")
             .HasMaxLength(maxLength)
             ;
 
         if (isRequired)
         {
-            builder2.IsRequired(true);
+            propertyBuilder.IsRequired(true);
         }
     }
 
@@ -116,13 +116,13 @@ public static class EntityTypeBuilderExtensions
     {
         // Works the same way as Name<T>, but on "PhoneNumber", and uses HasPhoneLength so the
         // default length of 20 lives in one place.
-        var builder2 = builder.Property(typeof(string), "PhoneNumber")
+        var propertyBuilder = builder.Property(typeof(string), "PhoneNumber")
             .HasPhoneLength(maxLength)
             ;
 
         if (isRequired)
         {
-            builder2.IsRequired(true);
+            propertyBuilder.IsRequired(true);
         }
     }
 
@@ -134,13 +134,13 @@ public static class EntityTypeBuilderExtensions
     public static void Email<T>(this EntityTypeBuilder<T> builder, bool isRequired = true, int maxLength = 150) where T : class
     {
         // Works the same way on "EmailAddress", with a default length of 150.
-        var builder2 = builder.Property(typeof(string), "EmailAddress")
+        var propertyBuilder = builder.Property(typeof(string), "EmailAddress")
             .HasEmailLength(maxLength)
             ;
 
         if (isRequired)
         {
-            builder2.IsRequired(true);
+            propertyBuilder.IsRequired(true);
         }
     }
     
@@ -188,11 +188,11 @@ public static class EntityTypeBuilderExtensions
     {
         // Constrained to ICreated, but CreatedDate<T> needs ICreatedDate. Created<T> compiles only
         // if ICreated implies ICreatedDate.
-        var builder2 = builder.Property(e => e.CreatedByID);
+        var propertyBuilder = builder.Property(e => e.CreatedByID);
 
         if (required)
         {
-            builder2.IsRequired(true);
+            propertyBuilder.IsRequired(true);
         }
     }
 
@@ -205,13 +205,13 @@ public static class EntityTypeBuilderExtensions
     {
         // GETUTCDATE() is SQL Server-specific. The database stamps the time in UTC, so an insert
         // that leaves the value unset gets the server's time rather than the app's.
-        var builder2 = builder.Property(e => e.CreatedDate)
+        var propertyBuilder = builder.Property(e => e.CreatedDate)
             .ValueGeneratedOnAdd()
             .HasDefaultValueSql("GETUTCDATE()");
 
         if (required)
         {
-            builder2.IsRequired(true);
+            propertyBuilder.IsRequired(true);
         }
     }
 
