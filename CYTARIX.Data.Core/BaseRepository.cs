@@ -276,14 +276,14 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
 
         try
         {
-            EntityEntry<TModel>? entityType = null;
+            EntityEntry<TModel>? entityEntry = null;
             if (cancellationToken.HasValue)
             {
-                entityType = await dbContext.Set<TModel>().AddAsync(model, cancellationToken.Value);
+                entityEntry = await dbContext.Set<TModel>().AddAsync(model, cancellationToken.Value);
             }
             else
             {
-                entityType = await dbContext.Set<TModel>().AddAsync(model);
+                entityEntry = await dbContext.Set<TModel>().AddAsync(model);
             }
 
             var adds = await SaveChangesAsync(dbContext, cancellationToken);
@@ -291,11 +291,11 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             {
                 throw new EntityCreateFailedException<TModel>();
             }
-            return entityType;
+            return entityEntry;
         }
-        catch (Exception subEntityException)
+        catch (Exception exception)
         {
-            throw new EntityCreateFailedException<TModel>(subEntityException);
+            throw new EntityCreateFailedException<TModel>(exception);
         }
     }
 
@@ -516,12 +516,12 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             dbSet.AttachRange(updatedEntities);
             foreach (var entity in updatedEntities)
             {
-                var entries = dbContext.Entry(entity);
-                entries.State = EntityState.Modified;
+                var entry = dbContext.Entry(entity);
+                entry.State = EntityState.Modified;
 
                 if (updateRootOnly)
                 {
-                    dontModifyComplexProperties(entries, typeof(TModel));
+                    dontModifyComplexProperties(entry, typeof(TModel));
                 }
             }
         }
@@ -548,9 +548,9 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             }
             return updates;
         }
-        catch (Exception subEntityException)
+        catch (Exception exception)
         {
-            throw new EntityCreateFailedException<TModel>(subEntityException);
+            throw new EntityCreateFailedException<TModel>(exception);
         }
     }
 
