@@ -49,13 +49,11 @@ public static class DbContextExtensions
     /// </summary>
     public static ReferenceCollectionBuilder<TRelatedEntity, TEntity> HasOneWithMany<TEntity, TRelatedEntity>(this ModelBuilder modelBuilder, Expression<Func<TEntity, TRelatedEntity>> expression, Expression<Func<TEntity, object>> relationshipExpression, DeleteBehavior deleteBehavior = DeleteBehavior.Cascade) where TEntity : class where TRelatedEntity : class
     {
-        var builder = modelBuilder.Entity<TEntity>()
+        return modelBuilder.Entity<TEntity>()
             .HasOne(expression)
             .WithMany()
             .HasForeignKey(relationshipExpression)
             .OnDelete(deleteBehavior);
-
-        return builder;
     }
 
     /// <summary>
@@ -77,12 +75,10 @@ public static class DbContextExtensions
 
     public static ReferenceCollectionBuilder<TEntity, TRelatedEntity> HasMany<TEntity, TRelatedEntity>(this ModelBuilder modelBuilder, Expression<Func<TEntity, IEnumerable<TRelatedEntity>>> expression, Expression<Func<TRelatedEntity, TEntity>> relationshipExpression, DeleteBehavior deleteBehavior = DeleteBehavior.Cascade) where TEntity : class where TRelatedEntity : class
     {
-        var builder = modelBuilder.Entity<TEntity>()
+        return modelBuilder.Entity<TEntity>()
             .HasMany(expression)
             .WithOne(relationshipExpression)
             .OnDelete(deleteBehavior);
-
-        return builder;
     }
 
     /// <summary>
@@ -95,12 +91,10 @@ public static class DbContextExtensions
             modelBuilder.Entity<TRelatedEntity>()
                 .HasIndex(relationshipExpressionIndex);
 
-        var builder = modelBuilder.Entity<TEntity>()
+        return modelBuilder.Entity<TEntity>()
             .HasMany(expression)
             .WithOne(relationshipExpression)
             .OnDelete(deleteBehavior);
-
-        return builder;
     }
 
     /// <summary>
@@ -108,9 +102,7 @@ public static class DbContextExtensions
     /// </summary>
     public static NavigationBuilder<TEntity, TNavigation> HasNav<TEntity, TNavigation>(this ModelBuilder modelBuilder, Expression<Func<TEntity, TNavigation>> expression, string foreignKeyName) where TEntity : class where TNavigation : class
     {
-        var builder = modelBuilder.Entity<TEntity>()
+        return modelBuilder.Entity<TEntity>()
             .Navigation(expression);
-
-        return builder;
     }
 }

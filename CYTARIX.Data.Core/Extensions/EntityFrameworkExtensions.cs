@@ -42,8 +42,7 @@ namespace CYTARIX.Data.Core.Extensions
 
             var results = await query.Skip(firstRowIndex).Take(pageSize).ToListAsync(cancellationToken);
 
-            var pagedResult = new PagedResult<TList>(currentPage, pageSize, pageCount, rowCount, firstRowIndex, lastRowIndex, results);
-            return pagedResult;
+            return new PagedResult<TList>(currentPage, pageSize, pageCount, rowCount, firstRowIndex, lastRowIndex, results);
         }
 
         public static async Task<PagedResult<TTansform>> GetPagedResult<TList, TTansform>(this IQueryable<TList> query, Func<List<TList>, List<TTansform>> transformer, int currentPage, int pageSize, CancellationToken cancellationToken) where TList : class where TTansform : class
@@ -61,8 +60,7 @@ namespace CYTARIX.Data.Core.Extensions
             // The transformer receives only the current page's rows, after paging in the database.
             var transformedResults = transformer.Invoke(results);
 
-            var pagedResult = new PagedResult<TTansform>(currentPage, pageSize, pageCount, rowCount, firstRowIndex, lastRowIndex, transformedResults);
-            return pagedResult;
+            return new PagedResult<TTansform>(currentPage, pageSize, pageCount, rowCount, firstRowIndex, lastRowIndex, transformedResults);
         }
     }
 }

@@ -292,8 +292,7 @@ public static class EntityTypeBuilderExtensions
         // The filter is raw SQL that names the column DeletedByID literally. Renaming the column
         // or mapping it to another name breaks the index. Only rows that are not soft deleted are
         // indexed.
-        var indexBuilder = builder.HasIndex(indexExpression).HasFilter("DeletedByID Is Null");
-        return indexBuilder;
+        return builder.HasIndex(indexExpression).HasFilter("DeletedByID Is Null");
     }
     
     /// <summary>
@@ -305,7 +304,6 @@ public static class EntityTypeBuilderExtensions
     {
         // Same as above but keyed on DeletedDate, for entities that record a delete date without
         // recording who deleted the row.
-        var indexBuilder = builder.HasIndex(indexExpression).HasFilter("DeletedDate Is Null");
-        return indexBuilder;
+        return builder.HasIndex(indexExpression).HasFilter("DeletedDate Is Null");
     }
 }
