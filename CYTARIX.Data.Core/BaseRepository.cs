@@ -137,9 +137,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         {
             foreach (var model in models)
             {
-                EntityEntry<TModel>? entityEntry = null;
-                entityEntry = await AddAsync<TModel, object>(model, null, null, cancellationToken);
-                yield return entityEntry;
+                yield return await AddAsync<TModel, object>(model, null, null, cancellationToken);
             }
         }
         return Entities(cancellationToken, models);
@@ -151,9 +149,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         {
             foreach (var model in models)
             {
-                EntityEntry<TModel>? entityEntry = null;
-                entityEntry = await AddAsync<TModel, object>(model, null, null, cancellationToken, requireCreated);
-                yield return entityEntry;
+                yield return await AddAsync<TModel, object>(model, null, null, cancellationToken, requireCreated);
             }
         }
         return Entities(cancellationToken, requireCreated, models);
@@ -165,9 +161,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         {
             foreach (var model in models)
             {
-                EntityEntry<TModel>? entityEntry = null;
-                entityEntry = await AddAsync<TModel, object>(model, null, null, requireCreated: requireCreated);
-                yield return entityEntry;
+                yield return await AddAsync<TModel, object>(model, null, null, requireCreated: requireCreated);
             }
         }
 
@@ -180,9 +174,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         {
             foreach (var model in models)
             {
-                EntityEntry<TModel>? entityEntry = null;
-                entityEntry = await AddAsync<TModel, object>(model);
-                yield return entityEntry;
+                yield return await AddAsync<TModel, object>(model);
             }
         }
 
@@ -211,9 +203,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             {
                 var model = modelArray[i];
                 var subModel = subModelArray[i];
-                EntityEntry<TModel>? entityEntry = null;
-                entityEntry = await AddAsync<TModel, TSubModel>(model, subModel, null, cancellationToken, requireCreated);
-                yield return entityEntry;
+                yield return await AddAsync<TModel, TSubModel>(model, subModel, null, cancellationToken, requireCreated);
             }
         }
 
@@ -334,8 +324,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         foreach (var model in models)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            var deletes = await DeleteAsync<TModel>(model.ID!.Value, cancellationToken);
-            yield return deletes;
+            yield return await DeleteAsync<TModel>(model.ID!.Value, cancellationToken);
         }
     }
 
@@ -347,7 +336,6 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
     public async Task<int> DeleteAsync<TModel>(Guid Id, CancellationToken cancellationToken = default)
         where TModel : class
     {
-        var modelType = typeof(TModel);
         var dbContext = _dbContextFactory.CreateDbContext();
         var dbSet = dbContext.Set<TModel>();
         // This goes through FindByIdAsync, which excludes soft-deleted rows and other customers'
@@ -379,7 +367,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             // Attaching starts tracking the loaded instance in this context, which is separate
             // from the one FindByIdAsync read through; the entity's state is then set to Modified
             // for a soft delete or Deleted for a hard removal.
-            var attachEntry = dbSet.Attach(entity);
+            dbSet.Attach(entity);
             // This stamps the deletion fields before SaveChanges. A true result means the entity
             // was soft deleted and must be saved as an update, not removed.
             var mutationDeletion = deletionMutation(entity);
@@ -391,7 +379,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             else
             {
                 // for hard removals we don't use the attached version.
-                var removeEntry = dbSet.Remove(entity);
+                dbSet.Remove(entity);
             }
 
             // Zero rows affected means the update or removal did not reach any record, so it is
@@ -462,8 +450,6 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         }
         propertyLock.ExitUpgradeableReadLock();
 
-        var propertyEntries = entry.Properties;
-        var collectionEntries = entry.Collections;
         // Operator precedence groups this as (enumerable and not string) or class-typed. Any
         // property whose type is a class is included, even when it is not enumerable.
         foreach (var property in properties.Where(p => p.PropertyType.IsAssignableTo(ienumerableType) && !p.PropertyType.IsAssignableTo(stringType) || p.PropertyType.IsClassType()))
@@ -529,7 +515,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         {
             var updatedEntity = updatedEntities.First();
             modificationMutation(updatedEntity, updateRootOnly);
-            var attachEntry = dbSet.Attach(updatedEntity);
+            dbSet.Attach(updatedEntity);
             var entry = dbContext.Entry(updatedEntity);
             entry.State = EntityState.Modified;
 
@@ -566,8 +552,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         }
         var dbContext = _dbContextFactory.CreateDbContext();
         var entityDbSet = dbContext.Set<T>();
-        var result = await findByNameAsync(entityName, entityDbSet, cancellationToken);
-        return result;
+        return await findByNameAsync(entityName, entityDbSet, cancellationToken);
     }
 
     /// <summary>
@@ -631,7 +616,6 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         where TModel : class, IEntityID<long>
     {
         //Get all entities with the given ID (this should be unique even with soft delete)
-        var modelType = typeof(TModel);
         var entities = await GetAll<TDbContext, TModel>((context, query) => query.Where(entity => entity.ID == Id), includeSoftDeleted).ToListAsync(cancellationToken);
 
         if (entities.Count > 1 && !includeSoftDeleted)
@@ -645,7 +629,6 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         where TModel : class, IEntityID<int>
     {
         //Get all entities with the given ID (this should be unique even with soft delete)
-        var modelType = typeof(TModel);
         var entities = await GetAll<TDbContext, TModel>((context, query) => query.Where(entity => entity.ID == Id), includeSoftDeleted).ToListAsync(cancellationToken);
 
         if (entities.Count > 1 && !includeSoftDeleted)
@@ -659,7 +642,6 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         where TModel : class, IEntityID<short>
     {
         //Get all entities with the given ID (this should be unique even with soft delete)
-        var modelType = typeof(TModel);
         var entities = await GetAll<TDbContext, TModel>((context, query) => query.Where(entity => entity.ID == Id), includeSoftDeleted).ToListAsync(cancellationToken);
 
         if (entities.Count > 1 && !includeSoftDeleted)
