@@ -699,7 +699,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             {
                 if (requireCreated)
                 {
-                    throw new InvalidOperationException("CustomerID is missing. Must be authenticated to perform operation.");
+                    throw new InvalidOperationException(ErrorMessages.MissingCustomerID);
                 }
             }
             else
@@ -715,7 +715,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
             {
                 if (requireCreated)
                 {
-                    throw new InvalidOperationException("UserID is missing. Must be authenticated to perform operation.");
+                    throw new InvalidOperationException(ErrorMessages.MissingUserID);
                 }
             }
             else
@@ -765,7 +765,7 @@ public partial class BaseRepository<TDbContext> : IBaseRepository
         {
             if (UserID == null)
             {
-                throw new InvalidOperationException("UserID is missing. Must be authenticated to perform operation.");
+                throw new InvalidOperationException(ErrorMessages.MissingUserID);
             }
             updatedBy.UpdatedByID = UserID.Value;
         }

@@ -14,7 +14,7 @@ public static class DependencyInjectionExtensions
     /// </summary>
     public static ConnectionConfiguration AddDataCore<TDbContext>(this IServiceCollection services, IConfiguration configuration, bool includeRepository = true) where TDbContext : DbContext
     {
-        var configurationSection = configuration.GetSection("ConnectionStrings").Get<ConnectionConfiguration>();
+        var configurationSection = configuration.GetSection(ConnectionConfiguration.ConnectionKey).Get<ConnectionConfiguration>();
 
         if (configurationSection != null)
             services.AddSingleton(configurationSection);
