@@ -337,46 +337,46 @@ public partial class CytarixContext(DbContextOptions<CytarixContext> options) : 
         // The manager link uses NoAction on delete, so a manager row cannot be removed while
         // users still reference it. Each user must have a manager, because the foreign key is
         // required.
-        modelBuilder.Entity<SalesIdentity>(e =>
+        modelBuilder.Entity<SalesIdentity>(b =>
         {
-            e.ReqProperty(e => e.Id);
-            e.ReqProperty(e => e.UserName).HasMaxLength(75);
-            e.ReqProperty(e => e.NormalizedUserName).HasMaxLength(75);
-            e.ReqProperty(e => e.IdentityType).HasMaxLength(15);
-            e.Property(e => e.PhoneNumber).HasPhoneLength();
+            b.ReqProperty(e => e.Id);
+            b.ReqProperty(e => e.UserName).HasMaxLength(75);
+            b.ReqProperty(e => e.NormalizedUserName).HasMaxLength(75);
+            b.ReqProperty(e => e.IdentityType).HasMaxLength(15);
+            b.Property(e => e.PhoneNumber).HasPhoneLength();
 
-            e.ReqProperty(e => e.Email).HasEmailLength();
-            e.ReqProperty(e => e.IsManager).HasEmailLength().IsSparse();
+            b.ReqProperty(e => e.Email).HasEmailLength();
+            b.ReqProperty(e => e.IsManager).HasEmailLength().IsSparse();
 
-            e.ReqProperty(e => e.NormalizedEmail).HasEmailLength();
-            e.ReqProperty(e => e.ClientIPAddress).HasIPLength();
-            e.ReqProperty(e => e.SecurityStamp).HasMaxLength(150);
-            e.Property(e => e.PasswordHash).HasMaxLength(150);
-            e.Property(e => e.ForgotPasswordCode).HasMaxLength(50);
+            b.ReqProperty(e => e.NormalizedEmail).HasEmailLength();
+            b.ReqProperty(e => e.ClientIPAddress).HasIPLength();
+            b.ReqProperty(e => e.SecurityStamp).HasMaxLength(150);
+            b.Property(e => e.PasswordHash).HasMaxLength(150);
+            b.Property(e => e.ForgotPasswordCode).HasMaxLength(50);
             // The length must hold whatever the Identity store writes to this column on each
             // update.
-            e.ReqProperty(e => e.ConcurrencyStamp).HasConcurrencyLength();
-            e.ReqProperty(e => e.CreatedByID);
-            e.CreatedDate();
-            e.Property(e => e.DeletedByID);
-            e.Property(e => e.DeletedDate);
+            b.ReqProperty(e => e.ConcurrencyStamp).HasConcurrencyLength();
+            b.ReqProperty(e => e.CreatedByID);
+            b.CreatedDate();
+            b.Property(e => e.DeletedByID);
+            b.Property(e => e.DeletedDate);
 
             //account Managers
-            e.HasOne(e => e.Manager).WithMany().HasForeignKey(e => e.ManagerID).OnDelete(DeleteBehavior.NoAction).IsRequired();
+            b.HasOne(e => e.Manager).WithMany().HasForeignKey(e => e.ManagerID).OnDelete(DeleteBehavior.NoAction).IsRequired();
 
             //User Claims
-            e.HasMany(e => e.Claims).WithOne().HasForeignKey(uc => uc.UserId).IsRequired();
+            b.HasMany(e => e.Claims).WithOne().HasForeignKey(uc => uc.UserId).IsRequired();
 
             //User Logins
-            e.HasMany(e => e.Logins).WithOne().HasForeignKey(ul => ul.UserId).IsRequired();
+            b.HasMany(e => e.Logins).WithOne().HasForeignKey(ul => ul.UserId).IsRequired();
 
             //User Tokens
-            e.HasMany(e => e.Tokens).WithOne().HasForeignKey(ut => ut.UserId).IsRequired();
+            b.HasMany(e => e.Tokens).WithOne().HasForeignKey(ut => ut.UserId).IsRequired();
 
             //User Roles
-            e.HasMany(e => e.UserRoles).WithOne().HasForeignKey(ur => ur.UserId).IsRequired();
+            b.HasMany(e => e.UserRoles).WithOne().HasForeignKey(ur => ur.UserId).IsRequired();
             // Indexes the manager flag so lookups of managers avoid a full table scan.
-            e.HasIndex(e => e.IsManager);
+            b.HasIndex(e => e.IsManager);
         });
 
         modelBuilder.Entity<AnalystIdentity>(ConfigureAnalystIdentity);
