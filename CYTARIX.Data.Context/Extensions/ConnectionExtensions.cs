@@ -19,11 +19,11 @@ namespace CYTARIX.Data.Context.Extensions
         /// </summary>
         public static SqlTransaction GetTransaction(this IDbConnection connection)
         {
-            var connectionInfo = ConnectionInfo.GetValue(connection, null)!;
+            var innerConnection = ConnectionInfo.GetValue(connection, null)!;
 
-            var currentTransactionInfo = connectionInfo.GetType().GetProperty("CurrentTransaction", BindingFlags.Instance | BindingFlags.NonPublic);
+            var currentTransactionInfo = innerConnection.GetType().GetProperty("CurrentTransaction", BindingFlags.Instance | BindingFlags.NonPublic);
 
-            var currentTransaction = currentTransactionInfo!.GetValue(connectionInfo, null);
+            var currentTransaction = currentTransactionInfo!.GetValue(innerConnection, null);
             if (currentTransaction == null)
             {
                 return null!;
