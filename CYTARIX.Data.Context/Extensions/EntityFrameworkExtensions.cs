@@ -20,11 +20,11 @@ namespace CYTARIX.Data.Context.Extensions
         public static void Seed<T>(this ModelBuilder modelBuilder, params T[] data) where T : class, IEntityID
         {
             EntityTypeBuilder<T> builder = modelBuilder.Entity<T>();
-            var b = builder.Metadata.GetProperties().FirstOrDefault(property => property.Name == "ID");
+            var idProperty = builder.Metadata.GetProperties().FirstOrDefault(property => property.Name == "ID");
 
-            if (b is not null)
+            if (idProperty is not null)
 #pragma warning disable EF1001 // Internal EF Core API usage.
-                builder.Property(b.Name).ValueGeneratedOnAdd();
+                builder.Property(idProperty.Name).ValueGeneratedOnAdd();
 #pragma warning restore EF1001 // Internal EF Core API usage.
             builder.HasData(data);
         }
