@@ -10,8 +10,8 @@ namespace CYTARIX.Api.Core.Authentication;
 /// The context is created once from the factory and held for this store's whole life; the store
 /// never disposes it itself.
 /// </summary>
-public class CYTARIXRoleStore(DbContextFactoryFacade<CytarixContext> dbContext) :
-    RoleStore<ApplicationRole, CytarixContext, Guid, UserRole, ApplicationRoleClaim>(dbContext.CreateDbContext())
+public class CYTARIXRoleStore(DbContextFactoryFacade<CytarixContext> dbContextFactory) :
+    RoleStore<ApplicationRole, CytarixContext, Guid, UserRole, ApplicationRoleClaim>(dbContextFactory.CreateDbContext())
 {
     /// <summary>
     /// Get the role id.
