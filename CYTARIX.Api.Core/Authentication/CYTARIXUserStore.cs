@@ -61,10 +61,10 @@ namespace CYTARIX.Api.Core.Authentication
             // Single throws if no role or more than one role has this name.
             ApplicationRole role = Context.Set<ApplicationRole>().Where(mr => mr.Name == roleName).Single();
 
-            var foo = Context.Set<UserRole>();
+            var userRoles = Context.Set<UserRole>();
             // CreatedByID records which user made the assignment; the row is saved by the
             // SaveChangesAsync call below.
-            foo.Add(new UserRole { RoleId = role.Id.Value, UserId = user.Id, CreatedByID = createdByID });
+            userRoles.Add(new UserRole { RoleId = role.Id.Value, UserId = user.Id, CreatedByID = createdByID });
 
             return Context.SaveChangesAsync();
         }
@@ -74,11 +74,7 @@ namespace CYTARIX.Api.Core.Authentication
         {
             // Both Role and User are loaded with each row so callers can read role and user
             // details without more queries.
-            var test = ((DbContext)Context).Set<UserRole>().Include(ur => ur.Role).Include(ur => ur.User).Where(ur => ur.UserId == user.Id).ToListAsync(cancellationToken);
-
-            List<UserRole> ids = await test;
-
-            return ids;
+            return await Context.Set<UserRole>().Include(ur => ur.Role).Include(ur => ur.User).Where(ur => ur.UserId == user.Id).ToListAsync(cancellationToken);
         }
 
 
