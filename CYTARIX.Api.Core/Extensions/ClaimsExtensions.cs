@@ -397,23 +397,23 @@ namespace CYTARIX.Api.Core.Extensions
         /// Anonymous sync callers always get exactly the roles "Analyst" and "Sync". Their stored
         /// roles are overwritten on the passed object and never emitted.
         /// </summary>
-        public static ClaimsIdentity ToSyncClaimsIdentity(this AnonymousIdentity analystIdentity) {
+        public static ClaimsIdentity ToSyncClaimsIdentity(this AnonymousIdentity anonymousIdentity) {
             var claims = new List<Claim>(16)
             {
-                new (ClaimTypes.NameIdentifier, analystIdentity.Id.ToString()),
-                new (ClaimTypes.Name, analystIdentity.Name),
-                new (ClaimTypes.Email, analystIdentity.Email),
-                new (CustomClaimTypes.UserType, analystIdentity.IdentityType.ToString())
+                new (ClaimTypes.NameIdentifier, anonymousIdentity.Id.ToString()),
+                new (ClaimTypes.Name, anonymousIdentity.Name),
+                new (ClaimTypes.Email, anonymousIdentity.Email),
+                new (CustomClaimTypes.UserType, anonymousIdentity.IdentityType.ToString())
             };
 
-            if (!string.IsNullOrEmpty(analystIdentity.PhoneNumber) && analystIdentity.PhoneNumberConfirmed)
+            if (!string.IsNullOrEmpty(anonymousIdentity.PhoneNumber) && anonymousIdentity.PhoneNumberConfirmed)
             {
-                claims.Add(new Claim(ClaimTypes.MobilePhone, analystIdentity.PhoneNumber));
+                claims.Add(new Claim(ClaimTypes.MobilePhone, anonymousIdentity.PhoneNumber));
             }
 
             // The assignment is unconditional, so the count check used elsewhere is not needed
             // before the role claims below.
-            analystIdentity.UserRoles = new List<UserRole>(
+            anonymousIdentity.UserRoles = new List<UserRole>(
             [
                 new() {
                     Role = new ApplicationRole {
@@ -427,12 +427,12 @@ namespace CYTARIX.Api.Core.Extensions
                 }
             ]);
 
-            var userRoleClaims = analystIdentity.UserRoles.Select(ur => new Claim(ClaimTypes.Role, ur.Role.Name)).ToList();
+            var userRoleClaims = anonymousIdentity.UserRoles.Select(ur => new Claim(ClaimTypes.Role, ur.Role.Name)).ToList();
             claims.AddRange(userRoleClaims);
 
-            if (analystIdentity.Claims != null)
+            if (anonymousIdentity.Claims != null)
             {
-                claims.AddRange(analystIdentity.Claims.Select(c => c.ToClaim()));
+                claims.AddRange(anonymousIdentity.Claims.Select(c => c.ToClaim()));
             }
             var claimsIdentity = new ClaimsIdentity(claims);
             return claimsIdentity;
