@@ -43,8 +43,7 @@ namespace CYTARIX.Api.Core.Extensions
 
             // No authentication type is passed, so IsAuthenticated is false on this identity. The
             // same holds for every identity built here except those from the claim-list overload.
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         /// <summary>
@@ -70,8 +69,7 @@ namespace CYTARIX.Api.Core.Extensions
             // These four roles are the only roles on the result, whatever roles the account has in
             // storage.
             superAdminUser.AddRange(new[] { "Customer", "Developer", "CustomerPlanAdmin", "Impersonating" }.Select(role => new Claim(ClaimTypes.Role, role)));
-            var superAdminIdentity = new ClaimsIdentity(superAdminUser);
-            return superAdminIdentity;
+            return new ClaimsIdentity(superAdminUser);
         }
 
         /// <summary>
@@ -108,8 +106,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(anonymousIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         public static ClaimsIdentity ToClaimsIdentity(this UserIdentity userIdentity)
@@ -236,8 +233,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(userIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         public static ClaimsIdentity ToClaimsIdentity(this DeveloperIdentity developerIdentity) => developerIdentity.ToClaimsIdentity(Guid.Empty);
@@ -319,8 +315,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(developerIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         public static ClaimsIdentity ToClaimsIdentity(this AnalystIdentity analystIdentity) => analystIdentity.ToClaimsIdentity(Guid.Empty);
@@ -383,8 +378,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(analystIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         /// <summary>
@@ -434,8 +428,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(anonymousIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         public static ClaimsIdentity ToClaimsIdentity(this SalesIdentity salesIdentity) => salesIdentity.ToClaimsIdentity(Guid.Empty);
@@ -499,8 +492,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(salesIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         /// <summary>
@@ -511,8 +503,7 @@ namespace CYTARIX.Api.Core.Extensions
         public static bool IsImpersonating(this ClaimsIdentity claimsIdentity)
         {
             if (claimsIdentity == null) { return false; }
-            var isImpersonated = claimsIdentity.Claims.Any(c => c.Type == CustomClaimTypes.Impersonating.IsImpersonating);
-            return isImpersonated;
+            return claimsIdentity.Claims.Any(c => c.Type == CustomClaimTypes.Impersonating.IsImpersonating);
         }
     }
 }
