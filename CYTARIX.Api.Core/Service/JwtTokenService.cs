@@ -115,8 +115,8 @@ namespace CYTARIX.Api.Core.Service
                 case AnalystIdentity analystIdentity:
                     claimsIdentity = analystIdentity.ToClaimsIdentity();
                     break;
-                case SalesIdentity consumerIdentity:
-                    claimsIdentity = consumerIdentity.ToClaimsIdentity();
+                case SalesIdentity salesIdentity:
+                    claimsIdentity = salesIdentity.ToClaimsIdentity();
                     break;
                 default:
                     claimsIdentity = anonymousIdentity.ToClaimsIdentity();
@@ -154,7 +154,7 @@ namespace CYTARIX.Api.Core.Service
                 case AnalystIdentity analystIdentity:
                     claimsIdentity = analystIdentity.ToSyncClaimsIdentity();
                     break;
-                case SalesIdentity consumerIdentity:
+                case SalesIdentity salesIdentity:
                     throw new InvalidIdentityException(anonymousIdentity.Id.Value, nameof(SalesIdentity));
                 default:
                     throw new InvalidIdentityException(anonymousIdentity.Id.Value, anonymousIdentity.GetType().Name);
