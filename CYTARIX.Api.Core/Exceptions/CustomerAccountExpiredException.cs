@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Microsoft.AspNetCore.Http;
 using CYTARIX.Core.Attribute;
 using CYTARIX.Core.Exceptions;
 
@@ -8,7 +9,7 @@ namespace CYTARIX.Api.Core.Exceptions
     /// Read by ExceptionExtensions.GetProblemDetails, which returns 500 with this message instead
     /// of the exception text.
     /// </summary>
-    [ExceptionHandlerResponse(500, "Customer account expired.")]
+    [ExceptionHandlerResponse(StatusCodes.Status500InternalServerError, "Customer account expired.")]
     public class CustomerAccountExpiredException : ApiException
     {
         /// <summary>

@@ -1,6 +1,7 @@
 using CYTARIX.Core.Attribute;
 using CYTARIX.Core.Exceptions;
 using System.Runtime.Serialization;
+using Microsoft.AspNetCore.Http;
 
 namespace CYTARIX.Api.Core.Exceptions
 {
@@ -8,7 +9,7 @@ namespace CYTARIX.Api.Core.Exceptions
     /// Only an attribute declared directly on the exception type is read, so this maps to 400
     /// whatever EmailException declares.
     /// </summary>
-    [ExceptionHandlerResponse(400, "Email request body invalid.")]
+    [ExceptionHandlerResponse(StatusCodes.Status400BadRequest, "Email request body invalid.")]
     public class EmailBadRequestException : EmailException
     {
         public EmailBadRequestException() : base()

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Microsoft.AspNetCore.Http;
 using CYTARIX.Core.Attribute;
 using Stripe;
 
@@ -9,7 +10,7 @@ namespace CYTARIX.Api.Core.Exceptions;
 /// Thrown when a Stripe entity creation operation fails.
 /// </summary>
 /// <typeparam name="TEntity">The type of Stripe entity that failed to be created.</typeparam>
-[ExceptionHandlerResponse(400)]
+[ExceptionHandlerResponse(StatusCodes.Status400BadRequest)]
 public class StripeCreateFailedException<TEntity> : StripeOperationException
     where TEntity : StripeEntity
 {

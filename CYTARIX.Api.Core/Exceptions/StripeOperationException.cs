@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Microsoft.AspNetCore.Http;
 using CYTARIX.Core.Attribute;
 using CYTARIX.Core.Exceptions;
 
@@ -8,7 +9,7 @@ namespace CYTARIX.Api.Core.Exceptions;
 /// <summary>
 /// Thrown when an operation for a Stripe entity fails on the platform.
 /// </summary>
-[ExceptionHandlerResponse(500)]
+[ExceptionHandlerResponse(StatusCodes.Status500InternalServerError)]
 public class StripeOperationException : ApiException
 {
     /// <summary /> 

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Microsoft.AspNetCore.Http;
 using CYTARIX.Core.Attribute;
 using Stripe;
 
@@ -9,7 +10,7 @@ namespace CYTARIX.Api.Core.Exceptions;
 /// Thrown when a Stripe entity update operation fails.
 /// </summary>
 /// <typeparam name="TEntity">Type of the Stripe entity that failed to be updated.</typeparam>
-[ExceptionHandlerResponse(400)]
+[ExceptionHandlerResponse(StatusCodes.Status400BadRequest)]
 public class StripeUpdateFailedException<TEntity> : StripeCreateFailedException<TEntity>
     where TEntity : StripeEntity
 {
