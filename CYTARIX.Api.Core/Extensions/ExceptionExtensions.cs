@@ -1,6 +1,7 @@
 using CYTARIX.Core.Exceptions;
 using System.Collections.Concurrent;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Http;
 using EntityFramework.Exceptions.Common;
 using Microsoft.Extensions.Logging;
 using CYTARIX.Core.Attribute;
@@ -108,7 +109,7 @@ namespace CYTARIX.Api.Core.Extensions
                 // An ApiException with no attribute always maps to 500.
                 return new ProblemDetails()
                 {
-                    Status = 500,
+                    Status = StatusCodes.Status500InternalServerError,
                     Title = "Exception handler not found",
                     Detail = "Exception handler not found.",
                     Type = e.GetType().ToString()
@@ -122,7 +123,7 @@ namespace CYTARIX.Api.Core.Extensions
                     logger.LogError(e, operationException.Message);
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Invalid operation exception",
                     Detail = e.Message,
                     Type = operationException.GetType().ToString()
@@ -140,7 +141,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 500,
+                    Status = StatusCodes.Status500InternalServerError,
                     Title = "Task error",
                     Detail = "Task error.",
                     Type = aggregateException.GetType().ToString()
@@ -157,7 +158,7 @@ namespace CYTARIX.Api.Core.Extensions
                 // message.
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Argument null exception",
                     Detail = "Argument " + nullException.ParamName + " is required.",
                     Type = nullException.GetType().ToString()
@@ -172,7 +173,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Null reference exception",
                     Detail = "Null reference exception received. Contact support.",
                     Type = refNullException.GetType().ToString()
@@ -187,7 +188,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 500,
+                    Status = StatusCodes.Status500InternalServerError,
                     Title = "Unique constraint exception",
                     Detail = "Unique constraint exception.",
                     Type = uniqueConstraintException.GetType().ToString()
@@ -203,7 +204,7 @@ namespace CYTARIX.Api.Core.Extensions
                 // SecurityException maps to 401.
                 return new ProblemDetails()
                 {
-                    Status = 401,
+                    Status = StatusCodes.Status401Unauthorized,
                     Title = "Security exception",
                     Detail = "Security exception.",
                     Type = securityException.GetType().ToString()
@@ -218,7 +219,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Maximum length exceeded exception",
                     Detail = "Maximum length of exceeded exception.",
                     Type = maxLengthExceededException.GetType().ToString()
@@ -233,7 +234,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Numeric overflow exception",
                     Detail = "Numeric overflow exception.",
                     Type = numericOverflowException.GetType().ToString()
@@ -248,7 +249,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Reference constraint exception",
                     Detail = "Reference constraint exception.",
                     Type = referenceConstraintException.GetType().ToString()
@@ -263,7 +264,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Cannot insert null exception",
                     Detail = "Cannot insert null exception.",
                     Type = cannotInsertNullException.GetType().ToString()
@@ -280,7 +281,7 @@ namespace CYTARIX.Api.Core.Extensions
                 // is a subclass and would otherwise land here.
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Invalid argument exception",
                     Detail = "Invalid argument " + argumentException.ParamName + ".",
                     Type = argumentException.GetType().ToString()
@@ -295,7 +296,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Invalid data exception",
                     Detail = e.Message,
                     Type = invalidDataException.GetType().ToString()
@@ -310,7 +311,7 @@ namespace CYTARIX.Api.Core.Extensions
 
                 return new ProblemDetails()
                 {
-                    Status = 400,
+                    Status = StatusCodes.Status400BadRequest,
                     Title = "Stripe error",
                     Detail = "Stripe error took place.",
                     Type = stripeException.GetType().ToString()
@@ -322,7 +323,7 @@ namespace CYTARIX.Api.Core.Extensions
                 logger.LogError(e, e.Message);
             return new ProblemDetails()
             {
-                Status = 500,
+                Status = StatusCodes.Status500InternalServerError,
                 Title = "Non-handled error",
                 Detail = "Non-handled error.",
                 Type = e.GetType().ToString()

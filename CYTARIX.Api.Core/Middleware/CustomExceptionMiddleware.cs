@@ -49,7 +49,7 @@ namespace CYTARIX.Api.Core.Middleware
                 var problemDetails = ex.GetProblemDetails();
                 // The status comes from the problem details built for the exception; 500 is used
                 // when it does not set one.
-                context.Response.StatusCode = problemDetails.Status ?? 500;
+                context.Response.StatusCode = problemDetails.Status ?? StatusCodes.Status500InternalServerError;
                 // The RFC 7807 media type lets clients recognise the body as a problem-details
                 // document.
                 context.Response.ContentType = "application/problem+json";

@@ -178,7 +178,7 @@ namespace CYTARIX.Api.Core.Middleware
 					if (handlerResponse == null)
 					{
 						_logger.LogError($"ExceptionHandlerResponseAttribute has not been defined for exception type {exceptionType.Name}");
-						statusCode = 500;
+						statusCode = StatusCodes.Status500InternalServerError;
 					}
 					else
 					{
@@ -190,25 +190,25 @@ namespace CYTARIX.Api.Core.Middleware
 				{
 					result.ErrorMessage = $"Invalid argument {argumentException.ParamName}.";
 					_logger.LogError(argumentException, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is ArgumentNullException argumentNullException)
 				{
 					result.ErrorMessage = $"Argument {argumentNullException.ParamName} is required.";
 					_logger.LogError(e, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is ArgumentOutOfRangeException)
 				{
 					result.ErrorMessage = e.Message;
 					_logger.LogError(e, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is InvalidOperationException)
 				{
 					result.ErrorMessage = e.Message;
 					_logger.LogError(e, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is AggregateException aggregateException)
 				{
@@ -217,67 +217,67 @@ namespace CYTARIX.Api.Core.Middleware
 					// The flattened exception is assigned after logging, so the log holds the
 					// original nesting.
 					e = aggregateException.Flatten();
-					statusCode = 500;
+					statusCode = StatusCodes.Status500InternalServerError;
 				}
 				else if (e is NullReferenceException)
 				{
 					result.ErrorMessage = $"Null reference exception received. Contact support";
 					_logger.LogError(e, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is UniqueConstraintException)
 				{
 					result.ErrorMessage = $"Unique constraint exception.";
 					_logger.LogError(e, result.ErrorMessage);
-					statusCode = 500;
+					statusCode = StatusCodes.Status500InternalServerError;
 				}
 				else if (e is SecurityException securityException)
 				{
 					result.ErrorMessage = $"Security exception.";
 					_logger.LogError(securityException, result.ErrorMessage);
-					statusCode = 401;
+					statusCode = StatusCodes.Status401Unauthorized;
 				}
 				else if (e is MaxLengthExceededException maxLengthExceededException)
 				{
 					result.ErrorMessage = $"Maximum length exceeded exception.";
 					_logger.LogError(maxLengthExceededException, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is NumericOverflowException numericOverflowException)
 				{
 					result.ErrorMessage = $"Numeric overflow exception.";
 					_logger.LogError(numericOverflowException, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is ReferenceConstraintException referenceConstraintException)
 				{
 					result.ErrorMessage = $"Reference constraint exception.";
 					_logger.LogError(referenceConstraintException, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is CannotInsertNullException cannotInsertNullException)
 				{
 					result.ErrorMessage = $"Cannot insert null exception.";
 					_logger.LogError(cannotInsertNullException, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is InvalidDataException invalidData)
 				{
 					result.ErrorMessage = e.Message;
 					_logger.LogError(invalidData, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else if (e is StripeException stripeEx)
 				{
 					result.ErrorMessage = "Stripe error took place";
 					_logger.LogError(stripeEx, result.ErrorMessage);
-					statusCode = 400;
+					statusCode = StatusCodes.Status400BadRequest;
 				}
 				else
 				{
 					result.ErrorMessage = "Non-handled error.";
 					_logger.LogError(e, result.ErrorMessage);
-					statusCode = 500;
+					statusCode = StatusCodes.Status500InternalServerError;
 				}
 			}
 
