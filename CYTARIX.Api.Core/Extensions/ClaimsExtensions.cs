@@ -43,8 +43,7 @@ namespace CYTARIX.Api.Core.Extensions
 
             // No authentication type is passed, so IsAuthenticated is false on this identity. The
             // same holds for every identity built here except those from the claim-list overload.
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         /// <summary>
@@ -70,8 +69,7 @@ namespace CYTARIX.Api.Core.Extensions
             // These four roles are the only roles on the result, whatever roles the account has in
             // storage.
             superAdminUser.AddRange(new[] { "Customer", "Developer", "CustomerPlanAdmin", "Impersonating" }.Select(role => new Claim(ClaimTypes.Role, role)));
-            var superAdminIdentity = new ClaimsIdentity(superAdminUser);
-            return superAdminIdentity;
+            return new ClaimsIdentity(superAdminUser);
         }
 
         /// <summary>
@@ -108,8 +106,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(anonymousIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         public static ClaimsIdentity ToClaimsIdentity(this UserIdentity userIdentity)
@@ -236,8 +233,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(userIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         public static ClaimsIdentity ToClaimsIdentity(this DeveloperIdentity developerIdentity) => developerIdentity.ToClaimsIdentity(Guid.Empty);
@@ -319,8 +315,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(developerIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         public static ClaimsIdentity ToClaimsIdentity(this AnalystIdentity analystIdentity) => analystIdentity.ToClaimsIdentity(Guid.Empty);
@@ -383,8 +378,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(analystIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         /// <summary>
@@ -397,23 +391,23 @@ namespace CYTARIX.Api.Core.Extensions
         /// Anonymous sync callers always get exactly the roles "Analyst" and "Sync". Their stored
         /// roles are overwritten on the passed object and never emitted.
         /// </summary>
-        public static ClaimsIdentity ToSyncClaimsIdentity(this AnonymousIdentity analystIdentity) {
+        public static ClaimsIdentity ToSyncClaimsIdentity(this AnonymousIdentity anonymousIdentity) {
             var claims = new List<Claim>(16)
             {
-                new (ClaimTypes.NameIdentifier, analystIdentity.Id.ToString()),
-                new (ClaimTypes.Name, analystIdentity.Name),
-                new (ClaimTypes.Email, analystIdentity.Email),
-                new (CustomClaimTypes.UserType, analystIdentity.IdentityType.ToString())
+                new (ClaimTypes.NameIdentifier, anonymousIdentity.Id.ToString()),
+                new (ClaimTypes.Name, anonymousIdentity.Name),
+                new (ClaimTypes.Email, anonymousIdentity.Email),
+                new (CustomClaimTypes.UserType, anonymousIdentity.IdentityType.ToString())
             };
 
-            if (!string.IsNullOrEmpty(analystIdentity.PhoneNumber) && analystIdentity.PhoneNumberConfirmed)
+            if (!string.IsNullOrEmpty(anonymousIdentity.PhoneNumber) && anonymousIdentity.PhoneNumberConfirmed)
             {
-                claims.Add(new Claim(ClaimTypes.MobilePhone, analystIdentity.PhoneNumber));
+                claims.Add(new Claim(ClaimTypes.MobilePhone, anonymousIdentity.PhoneNumber));
             }
 
             // The assignment is unconditional, so the count check used elsewhere is not needed
             // before the role claims below.
-            analystIdentity.UserRoles = new List<UserRole>(
+            anonymousIdentity.UserRoles = new List<UserRole>(
             [
                 new() {
                     Role = new ApplicationRole {
@@ -427,15 +421,14 @@ namespace CYTARIX.Api.Core.Extensions
                 }
             ]);
 
-            var userRoleClaims = analystIdentity.UserRoles.Select(ur => new Claim(ClaimTypes.Role, ur.Role.Name)).ToList();
+            var userRoleClaims = anonymousIdentity.UserRoles.Select(ur => new Claim(ClaimTypes.Role, ur.Role.Name)).ToList();
             claims.AddRange(userRoleClaims);
 
-            if (analystIdentity.Claims != null)
+            if (anonymousIdentity.Claims != null)
             {
-                claims.AddRange(analystIdentity.Claims.Select(c => c.ToClaim()));
+                claims.AddRange(anonymousIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         public static ClaimsIdentity ToClaimsIdentity(this SalesIdentity salesIdentity) => salesIdentity.ToClaimsIdentity(Guid.Empty);
@@ -499,8 +492,7 @@ namespace CYTARIX.Api.Core.Extensions
             {
                 claims.AddRange(salesIdentity.Claims.Select(c => c.ToClaim()));
             }
-            var claimsIdentity = new ClaimsIdentity(claims);
-            return claimsIdentity;
+            return new ClaimsIdentity(claims);
         }
 
         /// <summary>
@@ -511,8 +503,7 @@ namespace CYTARIX.Api.Core.Extensions
         public static bool IsImpersonating(this ClaimsIdentity claimsIdentity)
         {
             if (claimsIdentity == null) { return false; }
-            var isImpersonated = claimsIdentity.Claims.Any(c => c.Type == CustomClaimTypes.Impersonating.IsImpersonating);
-            return isImpersonated;
+            return claimsIdentity.Claims.Any(c => c.Type == CustomClaimTypes.Impersonating.IsImpersonating);
         }
     }
 }
