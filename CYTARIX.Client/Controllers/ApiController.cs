@@ -431,7 +431,7 @@ public class ApiController
         var jwtSecurityToken = _jwtSecurityTokenHandler.ReadJwtToken(accessToken);
         // Only claims of the standard role claim type are returned. The token is read without
         // validation, just to list its roles for the exception.
-        return jwtSecurityToken.Claims.Where(c => c.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").Select(c => (string)c.Value).ToArray();
+        return jwtSecurityToken.Claims.Where(c => c.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role").Select(c => c.Value).ToArray();
     }
     private async Task<TGetResponse> handleResponse<TGetResponse>(HttpResponseMessage response, string url)
     {
