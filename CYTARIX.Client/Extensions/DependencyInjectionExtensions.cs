@@ -51,7 +51,7 @@ namespace CYTARIX.Client.Extensions
             {
                 // The configure delegate runs each time the factory creates this named client, so
                 // the base address and the log line follow the current options.
-                services.AddHttpClient("CYTARIXClient", (serviceProvider, client) =>
+                services.AddHttpClient(ApiController.HttpClientName, (serviceProvider, client) =>
                 {
                     var urlFactory = serviceProvider.GetRequiredService<UrlFactory>();
                     var performanceClientOption = serviceProvider.GetRequiredService<PerformanceClientOptions>();
