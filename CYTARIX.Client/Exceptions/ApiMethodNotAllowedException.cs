@@ -9,7 +9,7 @@ namespace CYTARIX.Client.Exceptions
         /// <summary>
         /// Builds the message from the HttpMethod's name, for example "Method PATCH not allowed."
         /// </summary>
-        private static string GetNotFoundExceptionMessage(string method) => $"Method {method} not allowed.";
+        private static string GetMethodNotAllowedExceptionMessage(string method) => $"Method {method} not allowed.";
         public ApiMethodNotAllowedException()
         {
         }
@@ -18,12 +18,12 @@ namespace CYTARIX.Client.Exceptions
         /// Throws a NullReferenceException if method is null, because ToString is called while
         /// building the base message.
         /// </summary>
-        public ApiMethodNotAllowedException(HttpMethod method) : base(message: GetNotFoundExceptionMessage(method.ToString()))
+        public ApiMethodNotAllowedException(HttpMethod method) : base(message: GetMethodNotAllowedExceptionMessage(method.ToString()))
         {
             Method = method;
         }
 
-        public ApiMethodNotAllowedException(HttpMethod method, Exception innerException) : base(message: GetNotFoundExceptionMessage(method.ToString()), innerException)
+        public ApiMethodNotAllowedException(HttpMethod method, Exception innerException) : base(message: GetMethodNotAllowedExceptionMessage(method.ToString()), innerException)
         {
             Method = method;
         }

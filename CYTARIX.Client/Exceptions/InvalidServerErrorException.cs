@@ -8,7 +8,7 @@ namespace CYTARIX.Client.Exceptions
         /// <summary>
         /// For example, url "/api/x" and message "timeout" produce "Url /api/x had error timeout."
         /// </summary>
-        private static string GetNotFoundExceptionMessage(string url, string message) => $"Url {url} had error {message}.";
+        private static string GetInvalidServerErrorExceptionMessage(string url, string message) => $"Url {url} had error {message}.";
         public InvalidServerErrorException()
         {
         }
@@ -17,11 +17,11 @@ namespace CYTARIX.Client.Exceptions
         /// Both the url and the server message go into the exception text; no separate properties
         /// keep them.
         /// </summary>
-        public InvalidServerErrorException(string url, string message) : base(message: GetNotFoundExceptionMessage(url, message))
+        public InvalidServerErrorException(string url, string message) : base(message: GetInvalidServerErrorExceptionMessage(url, message))
         {
         }
 
-        public InvalidServerErrorException(string url, string message, Exception innerException) : base(message: GetNotFoundExceptionMessage(url, message), innerException)
+        public InvalidServerErrorException(string url, string message, Exception innerException) : base(message: GetInvalidServerErrorExceptionMessage(url, message), innerException)
         {
         }
 

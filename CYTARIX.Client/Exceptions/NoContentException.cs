@@ -10,7 +10,7 @@ namespace CYTARIX.Client.Exceptions
     /// </summary>
     public class NoContentException : InvalidOperationException
     {
-        private static string GetNotFoundExceptionMessage(string url) => $"No content found at {url}.";
+        private static string GetNoContentExceptionMessage(string url) => $"No content found at {url}.";
 
         public NoContentException()
         {
@@ -20,12 +20,12 @@ namespace CYTARIX.Client.Exceptions
         /// For example, "/api/a" produces "No content found at /api/a."
         /// </summary>
         public NoContentException(string url)
-            : base(GetNotFoundExceptionMessage(url))
+            : base(GetNoContentExceptionMessage(url))
         {
         }
 
         public NoContentException(string url, Exception innerException)
-            : base(GetNotFoundExceptionMessage(url), innerException)
+            : base(GetNoContentExceptionMessage(url), innerException)
         {
         }
 
