@@ -98,16 +98,16 @@ namespace CYTARIX.Client.Controllers
                    jwtToken: jwtToken);
         }
         /// <summary>
-        /// The parameter is named cause, but it holds a PullRequest.
+        /// Sends a PullRequest to the CreatePullRequest endpoint via POST.
         /// </summary>
-        public Task<StatisticsContainer<PullRequest>> CreatePullRequest(PullRequest cause)
-            => CreatePullRequest(cause, httpJwtToken);
-        public async Task<StatisticsContainer<PullRequest>> CreatePullRequest(PullRequest cause, string jwtToken)
+        public Task<StatisticsContainer<PullRequest>> CreatePullRequest(PullRequest pullRequest)
+            => CreatePullRequest(pullRequest, httpJwtToken);
+        public async Task<StatisticsContainer<PullRequest>> CreatePullRequest(PullRequest pullRequest, string jwtToken)
         {
             return await SendS<PullRequest>(
                    httpMethod: HttpMethod.Post,
                    action: nameof(AnalysisController.CreatePullRequest),
-                   requestEntity: cause,
+                   requestEntity: pullRequest,
                    jwtToken: jwtToken);
         }
         public Task<StatisticsContainer<AnalysisReport>> GetAnalysisReport([FromQuery]string traceID)
