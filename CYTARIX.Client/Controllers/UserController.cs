@@ -42,10 +42,10 @@ namespace CYTARIX.Client.Controllers
             // The identity type is read from the raw JSON before choosing a concrete type;
             // Enum.Parse throws if the field is missing or holds a name that IdentityTypes lacks,
             // so a new server-side type fails here rather than in the switch.
-            var identityTypeType = Enum.Parse(typeof(IdentityTypes),
+            var identityType = Enum.Parse(typeof(IdentityTypes),
                 (string)jObjectUser.identityTypeEnum);
 
-            switch (identityTypeType)
+            switch (identityType)
             {
                 case IdentityTypes.Analyst:
                     return new StatisticsContainer<object>(response.Statistics,
@@ -62,7 +62,7 @@ namespace CYTARIX.Client.Controllers
                 // Reached only for enum members without a case, such as any type added to
                 // IdentityTypes later; each new identity type needs its own case here.
                 default:
-                    throw new ArgumentException($"Unknown identity type: {identityTypeType}");
+                    throw new ArgumentException($"Unknown identity type: {identityType}");
 
             }
         }
@@ -153,12 +153,11 @@ namespace CYTARIX.Client.Controllers
             => UpdateContactSettings(updateContactSettingsModel, httpJwtToken);
 
         /// <summary>
-        /// The parameter name does not match its type; it is the contact settings request sent as
-        /// the PUT body.
+        /// The contact settings request is sent as the PUT body.
         /// </summary>
-        public async Task<StatisticsContainer<UpdateContactSettingsResponseModel>> UpdateContactSettings(UpdateContactSettingsRequestModel emailValidationCodeRequest, string jwtToken)
+        public async Task<StatisticsContainer<UpdateContactSettingsResponseModel>> UpdateContactSettings(UpdateContactSettingsRequestModel updateContactSettingsModel, string jwtToken)
         {
-            return await SendS<UpdateContactSettingsResponseModel>(HttpMethod.Put, "UpdateContactSettings", emailValidationCodeRequest, jwtToken);
+            return await SendS<UpdateContactSettingsResponseModel>(HttpMethod.Put, "UpdateContactSettings", updateContactSettingsModel, jwtToken);
         }
 
         public Task<StatisticsContainer<UpdateAccountDetailsResponseModel>> UpdateAccountDetails(UpdateAccountDetailsRequestModel updateAcountDetails)
