@@ -27,12 +27,10 @@ public class ApiKeyController : ApiController
 
     public async Task<PagedResult<ApiKeyUI>> List(int startPage, int pageSize, bool displayDeleted, string? applicationID = null, string? environmentID = null)
     {
-        PagedResult<ApiKeyUI>? keys = await List(httpJwtToken,
+        return await List(httpJwtToken,
             startPage,
             pageSize,
             displayDeleted, applicationID, environmentID);
-
-        return keys;
     }
 
     public async Task<PagedResult<ApiKeyUI>> List(string jwtToken, int startPage, int pageSize, bool displayDeleted, string? applicationID = null, string? environmentID = null)
@@ -77,7 +75,7 @@ public class ApiKeyController : ApiController
     {
         // The action name is taken from nameof(Get), so renaming this method changes the endpoint
         // it calls.
-        StatisticsContainer<ApiKey> apiKey = await SendS<ApiKey>(HttpMethod.Get,
+        return await SendS<ApiKey>(HttpMethod.Get,
             nameof(Get),
             queryStrings: new[]
             {
@@ -85,8 +83,6 @@ public class ApiKeyController : ApiController
                 QueryStringValue.Create(nameof(environmentName), environmentName)
             },
             jwtToken: jwtToken);
-
-        return apiKey;
     }
 
     public Task<StatisticsContainer<ApiKey>> Create(CreateAPIKey createAPIKey) => Create(createAPIKey, httpJwtToken);
@@ -95,12 +91,10 @@ public class ApiKeyController : ApiController
     {
         // The CreateAPIKey object is sent as the POST body. Get and Delete send query strings
         // instead.
-        StatisticsContainer<ApiKey> apiKey = await SendS<ApiKey>(HttpMethod.Post,
+        return await SendS<ApiKey>(HttpMethod.Post,
             nameof(Create),
             createApiKey,
             jwtToken);
-
-        return apiKey;
     }
 
     public Task<StatisticsContainer<ApiKey>> Delete(string applicationName, string environmentName) => Delete(applicationName, environmentName, httpJwtToken);
@@ -109,7 +103,7 @@ public class ApiKeyController : ApiController
     {
         // This uses the same application and environment keys as Get, so a key is found by that
         // pair.
-        StatisticsContainer<ApiKey> apiKey = await SendS<ApiKey>(HttpMethod.Delete,
+        return await SendS<ApiKey>(HttpMethod.Delete,
             nameof(Delete),
             queryStrings: new[]
             {
@@ -117,7 +111,5 @@ public class ApiKeyController : ApiController
                 QueryStringValue.Create(nameof(environmentName), environmentName)
             },
             jwtToken: jwtToken);
-
-        return apiKey;
     }
 }

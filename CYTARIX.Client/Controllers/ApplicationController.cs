@@ -34,8 +34,6 @@ public class ApplicationController : AuthCRUDLApiController<Application>
     public async Task<StatisticsContainer<Application>> Delete(string jwtToken, string name)
     {
         // The application is deleted by its name through the base class.
-        StatisticsContainer<Application>? response = await DeleteByNameS(jwtToken, name);
-
-        return response;
+        return await DeleteByNameS(jwtToken, name);
     }
 }

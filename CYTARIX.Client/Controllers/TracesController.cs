@@ -81,8 +81,7 @@ namespace CYTARIX.Client.Controllers
                 }
             }
 
-            PagedResult<TraceFile> pagedResult = await List<TraceFile>(jwtToken, queryStrings.ToArray());
-            return pagedResult;
+            return await List<TraceFile>(jwtToken, queryStrings.ToArray());
         }
 
         public async Task<StatisticsContainer<TraceFile>> UpdateTraceStatus(string traceID, TraceFileStatus traceFileStatus)
@@ -92,12 +91,11 @@ namespace CYTARIX.Client.Controllers
 
         public async Task<StatisticsContainer<TraceFile>> UpdateTraceStatus(string jwtToken, string traceID, TraceFileStatus traceFileStatus)
         {
-            StatisticsContainer<TraceFile> container = await SendS<TraceFile>(HttpMethod.Put, nameof(UpdateTraceStatus), jwtToken: jwtToken, queryStrings: new[]
+            return await SendS<TraceFile>(HttpMethod.Put, nameof(UpdateTraceStatus), jwtToken: jwtToken, queryStrings: new[]
             {
                 QueryStringValue.Create(nameof(traceID), traceID.ToString()),
                 new QueryStringValue {Name = "traceFileStatus", Value = traceFileStatus.ToString()}
             });
-            return container;
         }
 
         public Task<PagedResult<TraceFile>> DownloadQueue(int skip, int take) => DownloadQueue(httpJwtToken, skip, take);
@@ -117,8 +115,7 @@ namespace CYTARIX.Client.Controllers
         {
             // The trace IDs go in the request body, not the query, so an ID list of any length can
             // be sent.
-            StatisticsContainer<bool> result = await SendS<bool>(HttpMethod.Post, "SetDownloadedStatus", traceIDs, jwtToken: jwtToken);
-            return result;
+            return await SendS<bool>(HttpMethod.Post, "SetDownloadedStatus", traceIDs, jwtToken: jwtToken);
         }
 
         public Task<PagedResult<TraceFile>> DeleteQueue(int skip, int take) => DeleteQueue(httpJwtToken, skip, take);
@@ -136,8 +133,7 @@ namespace CYTARIX.Client.Controllers
 
         public async Task<StatisticsContainer<bool>> SetClosedStatus(string jwtToken, IEnumerable<string> traceIDs)
         {
-            StatisticsContainer<bool> result = await SendS<bool>(HttpMethod.Post, "SetClosedStatus", traceIDs, jwtToken: jwtToken);
-            return result;
+            return await SendS<bool>(HttpMethod.Post, "SetClosedStatus", traceIDs, jwtToken: jwtToken);
         }
 
         public async Task<StatisticsContainer<TraceFile>> TakeOwnership(string traceID)
@@ -153,8 +149,7 @@ namespace CYTARIX.Client.Controllers
                 throw new ArgumentException($"'{(nameof(traceID))}' cannot be null or whitespace.", nameof(traceID));
             }
 
-            StatisticsContainer<TraceFile> result = await SendS<TraceFile>(HttpMethod.Post, "TakeOwnership", queryStrings: QueryStringValue.Create(nameof(traceID), traceID), jwtToken: jwtToken);
-            return result;
+            return await SendS<TraceFile>(HttpMethod.Post, "TakeOwnership", queryStrings: QueryStringValue.Create(nameof(traceID), traceID), jwtToken: jwtToken);
         }
 
         public async Task<PagedResult<AnonymousIdentity>> OwnersList(int skip, int take, string ownerPrefix = null,
@@ -185,8 +180,7 @@ namespace CYTARIX.Client.Controllers
             }
 
             // The action name is passed explicitly, unlike List, which uses the default action.
-            PagedResult<AnonymousIdentity> pagedResult = await List<AnonymousIdentity>(jwtToken, nameof(OwnersList), queryStrings.ToArray());
-            return pagedResult;
+            return await List<AnonymousIdentity>(jwtToken, nameof(OwnersList), queryStrings.ToArray());
         }
 
         public async Task<StatisticsContainer<TraceFile>> ArchiveTrace(Guid traceID) => await ArchiveTrace(traceID, httpJwtToken);

@@ -232,18 +232,15 @@ namespace CYTARIX.Client.Controllers
         /// </summary>
         public async Task<StatisticsContainer<LoginResponseModel>> Impersonate(string customerName, string jwtToken)
         {
-            var response = await SendS<LoginResponseModel>(HttpMethod.Post, "Impersonate", null, null, jwtToken,
+            return await SendS<LoginResponseModel>(HttpMethod.Post, "Impersonate", null, null, jwtToken,
                                  QueryStringValue.Create("customerName", customerName));
-
-            return response;
         }
 
         public async Task<StatisticsContainer<LoginResponseModel>> Unimpersonate()
           => await Unimpersonate(httpJwtToken);
         public async Task<StatisticsContainer<LoginResponseModel>> Unimpersonate(string jwtToken)
         {
-            var response = await SendS<LoginResponseModel>(HttpMethod.Post, "Unimpersonate", null, jwtToken);
-            return response;
+            return await SendS<LoginResponseModel>(HttpMethod.Post, "Unimpersonate", null, jwtToken);
         }
 
         public Task<bool> IsImpersonating()
